@@ -1,0 +1,11 @@
+using System.IO.Ports;
+
+namespace Protocol.Interface
+{
+    public interface IAdapter
+    {
+        bool OpenComm(string p);
+        void CloseComm();
+        
+    }
+}

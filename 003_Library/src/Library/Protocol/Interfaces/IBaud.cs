@@ -1,0 +1,7 @@
+namespace Protocol.Interface
+{
+    public interface IBaud
+    {
+        bool WriteBaudRate(object args);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Protocol.Interface
+{
+    public interface IFault
+    {
+        bool ReadFaults(object args);
+    }
+
+}

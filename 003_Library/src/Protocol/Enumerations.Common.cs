@@ -1,0 +1,224 @@
+namespace Protocol.Enumerations
+{
+	public enum DataStatus: int
+	{
+		Valid = 1,
+		InValid = 2,
+	};
+	public enum DataField: int
+	{
+		SW_REVISION,
+		HW_REVISION,
+		SERIAL_NUM,
+		CONFIGURATION,
+		PRODUCT_CAL,
+		INTERFACE_CAL,
+		ROOF_CAL,
+		NUM_FLOATS,
+		BAUD_RATE,
+		FAULTS,
+		ALARMS,
+		ADDRESS,
+		PRODUCT_MAG, 
+		INTERFACE_MAG, 
+		ROOF_MAG, 
+		TRIG_LVL_SET_0, 
+		TRIG_LVL_SET_1, 
+		TRIG_LVL_SET_2, 
+		TRIG_LVL_SET_3,
+		PRODUCT, //19
+		INTERFACE, //20
+		ROOF, //21
+		TRIG_LVL_0, 
+		TRIG_LVL_1, 
+		TRIG_LVL_2, 
+		TRIG_LVL_3, //25
+		GRADIENT,
+		SIGNAL_GAIN,
+		MIN_TRIG,
+		SARA_BLANKING,
+		MAG_BLANKING,//30
+		OFFSET_0,
+		OFFSET_1,
+		OFFSET_2,
+		OFFSET_3,
+		POS_DELTA_0,//35
+		POS_DELTA_1,
+		POS_DELTA_2,
+		POS_DELTA_3,
+		BLANKING_REF,
+		THRESH_DELTA,//40
+		THRESH_PERCENT,
+		NUM_READINGS,
+		BACKUP, //Only For One Way or Read Command
+		DEFAULT,//Only For One Way or Read Command
+		REBOOT,//45// Only For One Way or Read Command
+		RESTORE,//Only For One Way or Read Command
+		CRC,//Only For One Way or Read Command
+		TYPE,//Only For One Way or Read Command
+		PRODUCT_HIGH,       //49
+		PRODUCT_LOW,        //50
+		INTERFACE_HIGH,     //51
+		INTERFACE_LOW,      //52
+		ROOF_HIGH,          //53
+		ROOF_LOW,           //54
+		TEMP_HIGH,          //55
+		TEMP_LOW,           //56
+		VOL_UNIT,           //57
+		DEN_UNIT,           //58
+		LEN_UNIT,	        //59
+		TEMP_UNIT,          //60
+		MASS_UNIT,          //61
+		GOVP,				//62
+		GOVI,				//63
+		GOVT,				//64
+		GOVU,				//65
+		MASS,				//66
+		NSVP,				//67
+		CORRECT_METH,		//68
+		API_GRAVITY,		//69
+		WORKING_CAP,		//70
+		TEC,				//71
+		DENSITY,			//72
+		REF_TEMP,			//73
+		SPHERE_RADIUS,		//74
+		SPHERE_OFFSET,		//75
+		CALC_MODE,			//76
+		AVERAGE_INTERVAL,   //77
+		NUM_STRAP_ENTRIES,	//78
+		ANALOG_CURRENT1,	//79
+		ANALOG_CURRENT2,	//80
+		ANALOG_PERCENT1,	//81
+		ANALOG_PERCENT2,	//82
+
+		PV_ASSIGNMENT,		//83
+		SV_ASSIGNMENT,		//84
+		TV_ASSIGNMENT,		//85
+		PRODUCT_ZERO,		//86
+		TEMP_ZERO,		//87
+		INTERFACE_ZERO,		//88
+		PRODUCT_SPAN,		//89
+		TEMP_SPAN,		//90
+		INTERFACE_SPAN,		//91
+		PRODUCT_DAMPING,		//92
+		INTERFACE_DAMPING,		//93
+		TEMP_DAMPING,		//94
+		NUM_TEMPS,		//95
+		NUM_TEMP_AVGS,		//96
+		TEMP_I2C_DELAY,		//97
+		TEMP_SUB_DELTA,		//98
+		TEMP_1,		//99
+		TEMP_2,		//100
+		TEMP_3,		//101
+		TEMP_4,		//102
+		TEMP_5,		//103
+		TEMP_6,		//104
+		TEMP_7,		//105
+		TEMP_8,		//106
+		TEMP_9,		//107
+		TEMP_10,	//108	
+		TEMP_11,		//109
+		TEMP_12,		//110
+		TEMP_13,		//111
+		TEMP_14,		//112
+		TEMP_15,		//113
+		TEMP_16,		//114
+		TEMP_17,		//115
+		TEMP_18,		//116
+		TEMP_19,		//117
+		TEMP_20,		//118
+		TEMP_21,		//119
+		TEMP_22,		//120
+		TEMP_23,		//121
+		TEMP_24,		//122
+		TEMP_25,		//123
+		TEMP_AVG,		//124
+		TEMP_POS_1,		//125
+		TEMP_POS_2,		//126
+		TEMP_POS_3,		//127
+		TEMP_POS_4,		//128
+		TEMP_POS_5,		//129
+		TEMP_POS_6,		//130
+		TEMP_POS_7,		//131
+		TEMP_POS_8,		//132
+		TEMP_POS_9,		//133
+		TEMP_POS_10,		//134
+		TEMP_POS_11,		//135
+		TEMP_POS_12,		//136
+		TEMP_POS_13,		//137
+		TEMP_POS_14,		//138
+		TEMP_POS_15,		//139
+		TEMP_POS_16,		//140
+		TEMP_POS_17,		//141
+		TEMP_POS_18,		//142
+		TEMP_POS_19,		//143
+		TEMP_POS_20,		//144
+		TEMP_POS_21,		//145
+		TEMP_POS_22,		//146
+		TEMP_POS_23,		//147
+		TEMP_POS_24,		//148
+		TEMP_POS_25,		//149
+		TEMP_INT_1,		//150
+		TEMP_INT_2,		//151
+		TEMP_INT_3,		//152
+		TEMP_INT_4,		//153
+		TEMP_INT_5,		//154
+		TEMP_INT_6,		//155
+		TEMP_INT_7,		//156
+		TEMP_INT_8,		//157
+		TEMP_INT_9,		//158
+		TEMP_INT_10,		//159
+		TEMP_INT_11,		//160
+		TEMP_INT_12,		//161
+		TEMP_INT_13,		//162
+		TEMP_INT_14,		//163
+		TEMP_INT_15,		//164
+		TEMP_INT_16,		//165
+		TEMP_INT_17,		//166
+		TEMP_INT_18,		//167
+		TEMP_INT_19,		//168
+		TEMP_INT_20,		//169
+		TEMP_INT_21,		//170
+		TEMP_INT_22,		//171
+		TEMP_INT_23,		//172
+		TEMP_INT_24,		//173
+		TEMP_INT_25,		//174
+		TEMP_SLP_1,		//175
+		TEMP_SLP_2,		//176
+		TEMP_SLP_3,		//177
+		TEMP_SLP_4,		//178
+		TEMP_SLP_5,		//179
+		TEMP_SLP_6,		//180
+		TEMP_SLP_7,		//181
+		TEMP_SLP_8,		//182
+		TEMP_SLP_9,		//183
+		TEMP_SLP_10,		//184
+		TEMP_SLP_11,		//185
+		TEMP_SLP_12,		//186
+		TEMP_SLP_13,		//187
+		TEMP_SLP_14,		//188
+		TEMP_SLP_15,		//189
+		TEMP_SLP_16,		//190
+		TEMP_SLP_17,		//191
+		TEMP_SLP_18,		//192
+		TEMP_SLP_19,		//193
+		TEMP_SLP_20,		//194
+		TEMP_SLP_21,		//195
+		TEMP_SLP_22,		//196
+		TEMP_SLP_23,		//197
+		TEMP_SLP_24,		//198
+		TEMP_SLP_25,		//199
+		ALARM_UNITS,        //200       
+		ALARM_INTF_HIGH,    //201       
+		ALARM_INTF_LOW,     //202       
+		ALARM_PROD_HIGH,    //203       
+		ALARM_PROD_LOW,     //204       
+		ALARM_ROOF_HIGH,		//205
+		ALARM_ROOF_LOW,		//206
+
+		STRAP_POSITION1,	//207
+		STRAP_VOLUME1 = STRAP_POSITION1 + 200, //STRAP_POSITION  + VC_FORMAT
+
+		LAST_FIELD
+	};
+}
