@@ -11,7 +11,7 @@ namespace Library.Interface
         void ShowRunningState(bool isRunning);
         void ShowServiceState(bool position, bool temperature, bool volume, bool analog);
         void ShowControls();
-        void ShowDialog(string message, ModalDlgContent content = ModalDlgContent.Ok);
+        void ShowDialog(string message, ModalDlgContent content = ModalDlgContent.OkOnly);
         void ShowPortDialog(string message);
         void ShowSettings();
         void ShowSettingsPanel(SettingsType settings);
