@@ -1294,32 +1294,32 @@ namespace LP_FieldSetup
         static public Boolean OpenDevice(Protocol.Enumerations.ProtocolType type)
         {
             LLDevice.DeviceProtocol dataLinkProtocol;
-            if (ProtocolType.NONE.Equals(type))
+            if (ProtocolType.Demo.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3ACS;
                 Context.ConnectionType = type;
             }
-            else if (ProtocolType.ASCII.Equals(type))
+            else if (ProtocolType.DDA.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3AAS;
                 Context.ConnectionType = type;
             }
-            else if (ProtocolType.MODBUS.Equals(type))
+            else if (ProtocolType.Modbus.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3MBS;
                 Context.ConnectionType = type;
             }
-            else if (ProtocolType.TCP.Equals(type))
+            else if (ProtocolType.USTD.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3ACSTCP;
                 Context.ConnectionType = type;
             }
-            else if (ProtocolType.B02.Equals(type))
+            else if (ProtocolType.HART.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3B02S;
                 Context.ConnectionType = type;
             }
-            else if (ProtocolType.B07.Equals(type))
+            else if (ProtocolType.SIL.Equals(type))
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.LP3B07S;
                 Context.ConnectionType = type;
@@ -1327,7 +1327,7 @@ namespace LP_FieldSetup
             else
             {
                 dataLinkProtocol = LLDevice.DeviceProtocol.DEFAULT;
-                Context.ConnectionType = ProtocolType.AUTODETECT;
+                Context.ConnectionType = ProtocolType.Boot;
             }
             settingsConfigControl.InitializeAddress(Context.ConnectionType, AppSettings.Default.DeviceAddress);
             settingsBackupControl.InitializeAddress(AppSettings.Default.DeviceAddress);
@@ -1475,7 +1475,7 @@ namespace LP_FieldSetup
                 view.HideSettingsPanel();
             }
 
-            view.ShowServiceState(true, Context.Configuration.TemperatureEnabled, Context.Configuration.VolumeEnabled, (Context.ConnectionType == ProtocolType.B02 || Context.ConnectionType == ProtocolType.B07) ? true : false);
+            view.ShowServiceState(true, Context.Configuration.TemperatureEnabled, Context.Configuration.VolumeEnabled, (Context.ConnectionType == ProtocolType.HART || Context.ConnectionType == ProtocolType.SIL) ? true : false);
             view.ShowSettingsPanel(Context.ActiveDisplaySettings);
             view.ShowUpdate(Context.IsUpdatePending);
             settingsControl.SetVisibleControl(Context.ActiveDisplaySettings);
@@ -1514,7 +1514,7 @@ namespace LP_FieldSetup
          * ShowDialog
          *      Show the general message dialog control
          */
-        static public void ShowDialog(String message, ModalDlgContent content = ModalDlgContent.CONTENT_TYPE_MESSAGE)
+        static public void ShowDialog(String message, ModalDlgContent content = ModalDlgContent.OkOnly)
         {
             view.ShowDialog(message, content);
         }

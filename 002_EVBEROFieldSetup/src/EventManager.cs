@@ -86,7 +86,7 @@ namespace LP_FieldSetup
             {
                 if (processList.Count > 0)
                 {
-                    Controller.ShowDialog(LP_FieldSetup.Resources.AppSettings.Default.DeviceWriteString, ModalDlgContent.StatusIndicator);
+                    Controller.ShowDialog(LP_FieldSetup.Resources.AppSettings.Default.DeviceWriteString, ModalDlgContent.Indeterminate);
                     ProgramEvent p = processList.Pop();
                     Controller.EnterProgramMode();
                     switch (p)

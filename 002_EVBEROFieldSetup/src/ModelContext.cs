@@ -52,9 +52,9 @@ namespace LP_FieldSetup
         public bool ReqStrappingExport = false;
         public bool Shutdown = false;
         public int SearchEnd = 0;
-        public ProtocolType ConnectionType = ProtocolType.XML;
-        public SettingsType ReqDisplaySettings = SettingsType.NONE;
-        public SettingsType ActiveDisplaySettings = SettingsType.NONE;
+        public ProtocolType ConnectionType = ProtocolType.None;
+        public SettingsType ReqDisplaySettings = SettingsType.None;
+        public SettingsType ActiveDisplaySettings = SettingsType.None;
         public bool ReqShowSettings = false;
 
 
@@ -62,6 +62,7 @@ namespace LP_FieldSetup
         // Device configuration variables
         public uint NumSensors = 0;
         public uint NumMagnets = 0;
+        public int workingGaugeArraySize = 1;   // gauges worked at once: one per connection
 
         public VolumeMode VolCalcMode = VolumeMode.INCH;
 
@@ -143,7 +144,7 @@ namespace LP_FieldSetup
             ReqConfigure = false;
             ReqUnconfigure = false;
             ReqUpdate = false;
-            ReqDisplaySettings = SettingsType.NONE;
+            ReqDisplaySettings = SettingsType.None;
             ReqShowSettings = false;
             ReqFlashBack = false;
             ReqFlashCancel = false;

@@ -91,6 +91,26 @@ namespace LP_FieldSetup.Controls
             }
         }
 
+        public void EnableLabels()
+        {
+            this.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                ProductValueGrid.IsEnabled = true;
+                InterfaceValueGrid.IsEnabled = true;
+                RoofValueGrid.IsEnabled = true;
+            }));
+        }
+
+        public void DisableLabels()
+        {
+            this.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                ProductValueGrid.IsEnabled = false;
+                InterfaceValueGrid.IsEnabled = false;
+                RoofValueGrid.IsEnabled = false;
+            }));
+        }
+
         public void GetConfigurationData(ref LLDevice.ConfigurationData data) { }
         public void GetCurrentConfigData(ref LLDevice.CurrentConfigData data) { }
         public void GetCurrentData(ref LLDevice.CurrentData data) { }

@@ -13,7 +13,7 @@ namespace LP_FieldSetup.Controls
     public partial class SettingsConfigControl : UserControl, IDataControl
     {
         #region Data Members
-        Protocol.Enumerations.ProtocolType Protocol = global::Protocol.Enumerations.ProtocolType.MODBUS;
+        Protocol.Enumerations.ProtocolType Protocol = global::Protocol.Enumerations.ProtocolType.Modbus;
         static SettingsConfigControl Control = new SettingsConfigControl();
         LLDevice.DeviceDataModel dataModel = new LLDevice.DeviceDataModel();
         #endregion
@@ -49,7 +49,7 @@ namespace LP_FieldSetup.Controls
 
             this.Protocol = type;
 
-            if (global::Protocol.Enumerations.ProtocolType.MODBUS == Protocol)
+            if (global::Protocol.Enumerations.ProtocolType.Modbus == Protocol)
             {
                 // Lookup drop-down values and find the proper index to pick, filter out range indicators
                 addresses = (ArrayList)((ArrayList)FindResource("ModbusAddressStrings")).Clone();
@@ -57,14 +57,14 @@ namespace LP_FieldSetup.Controls
 
                 address = address - 1;
             }
-            else if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.ENHANCED_DDA == Protocol))
+            else if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.USTD == Protocol))
             {
                 addresses = (ArrayList)((ArrayList)FindResource("DDAAddressStrings")).Clone();
                 addresses.RemoveAt(addresses.Count - 1);
 
                 address = address - 192;
             }
-            else if ((global::Protocol.Enumerations.ProtocolType.HART == Protocol) || (global::Protocol.Enumerations.ProtocolType.ENHANCED_HART == Protocol))
+            else if ((global::Protocol.Enumerations.ProtocolType.HART == Protocol) || (global::Protocol.Enumerations.ProtocolType.SIL == Protocol))
             {
                 addresses = (ArrayList)((ArrayList)FindResource("HartAddressStrings")).Clone();
                 addresses.RemoveAt(addresses.Count - 1);
@@ -105,7 +105,7 @@ namespace LP_FieldSetup.Controls
                 });
             }
 
-            if (global::Protocol.Enumerations.ProtocolType.ENHANCED_HART == Protocol)
+            if (global::Protocol.Enumerations.ProtocolType.SIL == Protocol)
             {
                 Dispatcher.BeginInvoke((Action)delegate()
                 {
@@ -143,7 +143,7 @@ namespace LP_FieldSetup.Controls
                 }
             }
 
-            if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.ENHANCED_DDA == Protocol))
+            if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.USTD == Protocol))
             {
                 Dispatcher.BeginInvoke((Action)delegate()
                 {
@@ -182,7 +182,7 @@ namespace LP_FieldSetup.Controls
                 }
             }
 
-            if (global::Protocol.Enumerations.ProtocolType.MODBUS == Protocol)
+            if (global::Protocol.Enumerations.ProtocolType.Modbus == Protocol)
             {
                 Dispatcher.BeginInvoke((Action)delegate()
                 {
@@ -328,7 +328,7 @@ namespace LP_FieldSetup.Controls
             ArrayList addresses = null;
             int address = 0;
 
-            if (global::Protocol.Enumerations.ProtocolType.MODBUS == Protocol)
+            if (global::Protocol.Enumerations.ProtocolType.Modbus == Protocol)
             {
                 // Lookup drop-down values and find the proper index to pick, filter out range indicators
                 addresses = (ArrayList)((ArrayList)FindResource("ModbusAddressStrings")).Clone();
@@ -336,14 +336,14 @@ namespace LP_FieldSetup.Controls
 
                 address = AddressValue.SelectedIndex + 1;
             }
-            else if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.ENHANCED_DDA == Protocol))
+            else if ((global::Protocol.Enumerations.ProtocolType.DDA == Protocol) || (global::Protocol.Enumerations.ProtocolType.USTD == Protocol))
             {
                 addresses = (ArrayList)((ArrayList)FindResource("DDAAddressStrings")).Clone();
                 addresses.RemoveAt(addresses.Count - 1);
 
                 address = AddressValue.SelectedIndex + 192;
             }
-            else if ((global::Protocol.Enumerations.ProtocolType.HART == Protocol) || (global::Protocol.Enumerations.ProtocolType.ENHANCED_HART == Protocol))
+            else if ((global::Protocol.Enumerations.ProtocolType.HART == Protocol) || (global::Protocol.Enumerations.ProtocolType.SIL == Protocol))
             {
                 addresses = (ArrayList)((ArrayList)FindResource("HartAddressStrings")).Clone();
                 addresses.RemoveAt(addresses.Count - 1);

@@ -5,10 +5,8 @@ using System.Windows.Media;
 using System.ComponentModel;
 using System.Windows.Media.Animation;
 using Library;
-using LLHandler;
-using CalibrationHandler;
+using Enumeration = Library.Enumeration;
 using Protocol;
-using Device;
 
 namespace LP_FieldSetup
 {
@@ -238,7 +236,7 @@ namespace LP_FieldSetup
         /// </summary>
         /// <param name="message"> Dialog message </param>
         /// <param name="content"> Dialog content</param>
-        public void ShowDialog(string message, Enumeration.ModalDlgContent content = Enumeration.ModalDlgContent.NONE)
+        public void ShowDialog(string message, Enumeration.ModalDlgContent content = Enumeration.ModalDlgContent.OkOnly)
         {
             this.Dispatcher.Invoke(new Action<string, Enumeration.ModalDlgContent>((dialogMessage, dialogContent) =>
             {
@@ -284,31 +282,31 @@ namespace LP_FieldSetup
                 MainContent.Children.Add(mainView);
                 switch(settings)
                 {
-                    case Enumeration.SettingsType.CONFIG:
+                    case Enumeration.SettingsType.Configuration:
                         MainContent.Children.Add(Controls.SettingsConfigControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.LEVEL:
+                    case Enumeration.SettingsType.Level:
                         MainContent.Children.Add(Controls.SettingsLevelControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.SIGNAL:
+                    case Enumeration.SettingsType.Signal:
                         MainContent.Children.Add(Controls.SettingsSignalControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.TEMPERATURE:
+                    case Enumeration.SettingsType.Temperature:
                         MainContent.Children.Add(Controls.SettingsTempControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.VOLUME:
+                    case Enumeration.SettingsType.Volume:
                         MainContent.Children.Add(Controls.SettingsVolumeControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.MEMORY:
+                    case Enumeration.SettingsType.Memory:
                         MainContent.Children.Add(Controls.SettingsMemoryControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.ANALOG:
+                    case Enumeration.SettingsType.AnalogOutput:
                         MainContent.Children.Add(Controls.SettingsAnalogControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.BACKUP:
+                    case Enumeration.SettingsType.Backup:
                         MainContent.Children.Add(Controls.SettingsBackupControl.GetControl());
                         break;
-                    case Enumeration.SettingsType.DEFAULT:
+                    case Enumeration.SettingsType.None:
                         break;
                     default:
                         break;

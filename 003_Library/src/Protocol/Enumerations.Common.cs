@@ -219,6 +219,11 @@ namespace Protocol.Enumerations
 		STRAP_POSITION1,	//207
 		STRAP_VOLUME1 = STRAP_POSITION1 + 200, //STRAP_POSITION  + VC_FORMAT
 
+		LOOP_1_LRV = STRAP_VOLUME1 + 200, //STRAP_VOLUME + VC_FORMAT; loop ranges indexed by analog channel 0/1
+		LOOP_2_LRV,
+		LOOP_1_URV,
+		LOOP_2_URV,
+
 		LAST_FIELD
 	};
 }

@@ -47,7 +47,7 @@ namespace LP_FieldSetup
                 // action required flags - must be cumulative (no exclusive conditions)
                 if (context.IsCommActive)
                 {
-                    Controller.ShowDialog(AppSettings.Default.DiscoverAddressMessageString + context.Address.ToString() + ".", ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.DiscoverAddressMessageString + context.Address.ToString() + ".", ModalDlgContent.Indeterminate);
                     this.StartDiscovery(context);
                 }
                 else
@@ -87,7 +87,7 @@ namespace LP_FieldSetup
             ModelContext context = (ModelContext)c;
             if (Controller.IsDeviceAlive())
             {
-                Controller.ShowDialog(AppSettings.Default.DiscoveryModbusSuccess, ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog(AppSettings.Default.DiscoveryModbusSuccess, ModalDlgContent.Indeterminate);
                 context.State = new Learning(context);
                 context.State.Handle(context);
             }
@@ -100,11 +100,11 @@ namespace LP_FieldSetup
                 }
                 else
                 {
-                    Controller.ShowDialog(AppSettings.Default.DiscoveryFailureString, ModalDlgContent.ModalOK);
+                    Controller.ShowDialog(AppSettings.Default.DiscoveryFailureString, ModalDlgContent.OkOnly);
                     Controller.DialogWait();
 
                     // Reset connection type setting when no device is found.
-                    context.ConnectionType = ProtocolType.ProtModbus;
+                    context.ConnectionType = ProtocolType.Modbus;
                     context.State = new Unconfigured(context);
                     context.State.Handle(context);
                 }

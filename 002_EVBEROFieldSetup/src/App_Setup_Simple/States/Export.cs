@@ -50,7 +50,7 @@ namespace LP_FieldSetup
                 // action required flags - must be cumulative (no exclusive conditions)
                 if (context.ReqExport)
                 {
-                    Controller.ShowDialog(AppSettings.Default.DataExportString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.DataExportString, ModalDlgContent.Indeterminate);
                     this.path = FileManager.GetSaveFilePath("(*.mds)|*.mds|All files (*.*)|*.*");
 
                     if (null != this.path)
@@ -60,7 +60,7 @@ namespace LP_FieldSetup
                     else
                     {
                         context.ReqExport = false;
-                        Controller.ShowDialog("Data export failed.", ModalDlgContent.ModalOtherWait);
+                        Controller.ShowDialog("Data export failed.", ModalDlgContent.Indeterminate);
                         Controller.HideDialog();
                         context.State = new Running(context);
                         context.State.Handle(context);
@@ -69,7 +69,7 @@ namespace LP_FieldSetup
 
                 if (context.ReqStrappingExport)
                 {
-                    Controller.ShowDialog(AppSettings.Default.StrappingExportString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.StrappingExportString, ModalDlgContent.Indeterminate);
                     this.path = FileManager.GetSaveFilePath("(*.mst)|*.mst|All files (*.*)|*.*");
 
                     if (null != this.path)
@@ -79,7 +79,7 @@ namespace LP_FieldSetup
                     else
                     {
                         context.ReqStrappingExport = false;
-                        Controller.ShowDialog("Data export failed.", ModalDlgContent.ModalOtherWait);
+                        Controller.ShowDialog("Data export failed.", ModalDlgContent.Indeterminate);
                         Controller.HideDialog();
                         context.State = new Running(context);
                         context.State.Handle(context);
@@ -121,7 +121,7 @@ namespace LP_FieldSetup
         {
             if (!Controller.ExportSettings(this.path))
             {
-                Controller.ShowDialog("Data export failed.", ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog("Data export failed.", ModalDlgContent.Indeterminate);
             }
 
             Controller.HideDialog();
@@ -133,7 +133,7 @@ namespace LP_FieldSetup
         {
             if (!Controller.ExportStrappingSettings(this.path))
             {
-                Controller.ShowDialog("Data export failed.", ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog("Data export failed.", ModalDlgContent.Indeterminate);
             }
 
             Controller.HideDialog();

@@ -32,7 +32,7 @@ namespace LP_FieldSetup
             else if (context.IsCommError)
             {
                 context.IsCommError = false;
-                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.ModalOK);
+                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.OkOnly);
                 Controller.DialogWait();
                 context.State = new Unconfigured(c);
                 context.State.Handle(c);
@@ -40,7 +40,7 @@ namespace LP_FieldSetup
             else
             {
                 // action required flags - must be cumulative (no exclusive conditions)
-                Controller.ShowDialog(string.Empty, ModalDlgContent.ModalBootAuth);
+                Controller.ShowDialog(string.Empty, ModalDlgContent.Authentication);
 
                 if (context.ReqFlashNext)
                 {

@@ -45,7 +45,7 @@ namespace LP_FieldSetup
             {
                 context.IsFlashing = false;
                 context.IsCommError = false;
-                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.ModalOK);
+                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.OkOnly);
                 Controller.DialogWait();
                 context.State = new Unconfigured(c);
                 context.State.Handle(c);
@@ -57,7 +57,7 @@ namespace LP_FieldSetup
                 if (context.ReqFlashStart)
                 {
                     context.ReqFlashStart = false;
-                    Controller.ShowDialog(string.Empty, ModalDlgContent.ModalNoButtonWait);
+                    Controller.ShowDialog(string.Empty, ModalDlgContent.Indeterminate);
                     context.IsFlashing = true;
                     this.StartFlashing(context);
                 }

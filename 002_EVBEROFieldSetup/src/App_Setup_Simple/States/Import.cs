@@ -48,7 +48,7 @@ namespace LP_FieldSetup
             {
                 if (context.ReqImport)
                 {
-                    Controller.ShowDialog(AppSettings.Default.DataImportString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.DataImportString, ModalDlgContent.Indeterminate);
                     this.path = FileManager.GetFilePath("(*.mds)|*.mds|All files (*.*)|*.*");
 
                     if (null != this.path)
@@ -58,7 +58,7 @@ namespace LP_FieldSetup
                     else
                     {
                         context.ReqImport = false;
-                        Controller.ShowDialog("Data import failed.", ModalDlgContent.ModalOtherWait);
+                        Controller.ShowDialog("Data import failed.", ModalDlgContent.Indeterminate);
                         Controller.HideDialog();
                         context.State = new Running(context);
                         context.State.Handle(context);
@@ -67,7 +67,7 @@ namespace LP_FieldSetup
 
                 if (context.ReqStrappingImport)
                 {
-                    Controller.ShowDialog(AppSettings.Default.StrappingImportString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.StrappingImportString, ModalDlgContent.Indeterminate);
                     this.path = FileManager.GetFilePath("(*.mst)|*.mst|All files (*.*)|*.*");
 
                     if (null != this.path)
@@ -77,7 +77,7 @@ namespace LP_FieldSetup
                     else
                     {
                         context.ReqStrappingImport = false;
-                        Controller.ShowDialog("Data import failed.", ModalDlgContent.ModalOtherWait);
+                        Controller.ShowDialog("Data import failed.", ModalDlgContent.Indeterminate);
                         Controller.HideDialog();
                         context.State = new Running(context);
                         context.State.Handle(context);
@@ -111,7 +111,7 @@ namespace LP_FieldSetup
         {
             if (!Controller.ImportSettings(this.path))
             {
-                Controller.ShowDialog("Data import failed.", ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog("Data import failed.", ModalDlgContent.Indeterminate);
             }
 
             Controller.HideDialog();
@@ -123,7 +123,7 @@ namespace LP_FieldSetup
         {
             if (!Controller.ImportStrappingTable(this.path))
             {
-                Controller.ShowDialog("Data import failed.", ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog("Data import failed.", ModalDlgContent.Indeterminate);
             }
 
             Controller.HideDialog();

@@ -47,7 +47,7 @@ namespace LP_FieldSetup
                 // action required flags - must be cumulative (no exclusive conditions)
                 if (context.IsCommActive)
                 {
-                    Controller.ShowDialog(AppSettings.Default.LearningMessageString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.LearningMessageString, ModalDlgContent.Indeterminate);
                     if (!this.thread.IsAlive)
                     {
                         this.StartLearing(context);
@@ -88,7 +88,7 @@ namespace LP_FieldSetup
             EventManager.Initialize(context);
             Controller.HideDialog();
 
-            if (ProtocolType.ProtBoot == context.ConnectionType)
+            if (ProtocolType.Boot == context.ConnectionType)
             {
                 context.State = new FlashAuth(context);
                 context.State.Handle(context);

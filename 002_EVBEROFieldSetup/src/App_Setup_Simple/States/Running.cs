@@ -34,7 +34,7 @@ namespace LP_FieldSetup
             {
                 context.IsRunning = false;
                 context.IsCommError = false;
-                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.ModalOK);
+                Controller.ShowDialog(AppSettings.Default.CommErrorString, ModalDlgContent.OkOnly);
                 Controller.DialogWait();
                 context.State = new Unconfigured(c);
                 context.State.Handle(c);
@@ -87,12 +87,12 @@ namespace LP_FieldSetup
                     {
                         // Change current display settings.
                         if ((context.ReqDisplaySettings != context.ActiveDisplaySettings)
-                            && (SettingsType.NoSetting != context.ReqDisplaySettings))
+                            && (SettingsType.None != context.ReqDisplaySettings))
                         {
                             context.ActiveDisplaySettings = context.ReqDisplaySettings;
                         }
 
-                        if (SettingsType.NoSetting == context.ActiveDisplaySettings)
+                        if (SettingsType.None == context.ActiveDisplaySettings)
                         {
                             context.IsSettingsActive = false;
                         }
@@ -105,12 +105,12 @@ namespace LP_FieldSetup
                     {
                         context.IsSettingsActive = false;
 
-                        if (SettingsType.NoSetting != context.ActiveDisplaySettings)
+                        if (SettingsType.None != context.ActiveDisplaySettings)
                         {
-                            context.ActiveDisplaySettings = SettingsType.NoSetting;
+                            context.ActiveDisplaySettings = SettingsType.None;
                         }
 
-                        context.ActiveDisplaySettings = SettingsType.NoSetting;
+                        context.ActiveDisplaySettings = SettingsType.None;
                     }
                 }
             }

@@ -36,10 +36,10 @@ namespace LP_FieldSetup
                 // action required flags - must be cumulative (no exclusive conditions)
                 if (context.Address > context.SearchEnd)
                 {
-                    Controller.ShowDialog(AppSettings.Default.DiscoveryFailureString, ModalDlgContent.ModalOK);
+                    Controller.ShowDialog(AppSettings.Default.DiscoveryFailureString, ModalDlgContent.OkOnly);
                     Controller.DialogWait();
                     context.IsSearching = false;
-                    context.ConnectionType = ProtocolType.ProtModbus;
+                    context.ConnectionType = ProtocolType.Modbus;
                     context.State = new Unconfigured(context);
                     context.State.Handle(context);
                 }

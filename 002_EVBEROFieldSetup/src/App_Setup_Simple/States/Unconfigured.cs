@@ -58,7 +58,7 @@ namespace LP_FieldSetup
                 if (context.ReqConfigure)
                 {
                     Controller.HidePortDialog();
-                    Controller.ShowDialog(AppSettings.Default.PortOpeningString, ModalDlgContent.ModalOtherWait);
+                    Controller.ShowDialog(AppSettings.Default.PortOpeningString, ModalDlgContent.Indeterminate);
                     this.StartConfigure(context);
                 }
                 else
@@ -66,7 +66,7 @@ namespace LP_FieldSetup
                     Controller.ShowPortDialog(AppSettings.Default.PortSelectionString);
                     context.IsCommActive = false;
                     context.IsConfigured = false;
-                    context.ConnectionType = Protocol.Enumerations.ProtocolType.ProtNone;
+                    context.ConnectionType = Protocol.Enumerations.ProtocolType.None;
                 }
             }
 
@@ -97,10 +97,10 @@ namespace LP_FieldSetup
         private void ConfigureDevice(object c)
         {
             ModelContext context = (ModelContext)c;
-            Controller.ShowDialog(AppSettings.Default.DataCreationString, ModalDlgContent.ModalOtherWait);
+            Controller.ShowDialog(AppSettings.Default.DataCreationString, ModalDlgContent.Indeterminate);
             if (Controller.OpenDevice(context.ConnectionType))
             {
-                Controller.ShowDialog(AppSettings.Default.PortOpenString, ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog(AppSettings.Default.PortOpenString, ModalDlgContent.Indeterminate);
                 context.IsCommActive = true;
                 context.IsConfigured = true;
 
@@ -108,18 +108,18 @@ namespace LP_FieldSetup
                 if (context.Address == -1)
                 {
                     context.IsSearching = true;
-                    if (Protocol.Enumerations.ProtocolType.ProtModbus == context.ConnectionType)
+                    if (Protocol.Enumerations.ProtocolType.Modbus == context.ConnectionType)
                     {
                         context.Address = 0;
                         context.SearchEnd = 247;
                     }
-                    else if (Protocol.Enumerations.ProtocolType.ProtDDA == context.ConnectionType || Protocol.Enumerations.ProtocolType.ProtOmni == context.ConnectionType)
+                    else if (Protocol.Enumerations.ProtocolType.DDA == context.ConnectionType || Protocol.Enumerations.ProtocolType.ProtOmni == context.ConnectionType)
                     {
                         // DDA devices use address 191-255.
                         context.Address = 191;
                         context.SearchEnd = 255;
                     }
-                    else if (Protocol.Enumerations.ProtocolType.ProtUSTD == context.ConnectionType || Protocol.Enumerations.ProtocolType.ProtTFD == context.ConnectionType)
+                    else if (Protocol.Enumerations.ProtocolType.USTD == context.ConnectionType || Protocol.Enumerations.ProtocolType.ProtTFD == context.ConnectionType)
                     {
                         // USTD and TFD devices use 2-byte address 1-255.
                         context.Address = -1;
@@ -138,12 +138,12 @@ namespace LP_FieldSetup
             else
             {
                 Controller.CloseDevice();
-                Controller.ShowDialog(AppSettings.Default.PortFailureString, ModalDlgContent.ModalOK);
+                Controller.ShowDialog(AppSettings.Default.PortFailureString, ModalDlgContent.OkOnly);
                 Controller.DialogWait();
                 Controller.ShowPortDialog(AppSettings.Default.PortSelectionString);
                 context.IsCommActive = false;
                 context.IsConfigured = false;
-                context.ConnectionType = Protocol.Enumerations.ProtocolType.ProtNone;
+                context.ConnectionType = Protocol.Enumerations.ProtocolType.None;
             }
         }
     }

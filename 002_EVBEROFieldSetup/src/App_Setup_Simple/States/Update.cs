@@ -47,7 +47,7 @@ namespace LP_FieldSetup
             else
             {
                 // action required flags - must be cumulative (no exclusive conditions)
-                Controller.ShowDialog(AppSettings.Default.DeviceWriteString, ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog(AppSettings.Default.DeviceWriteString, ModalDlgContent.Indeterminate);
                 this.StartUpdate(context);
             }
 
@@ -78,11 +78,11 @@ namespace LP_FieldSetup
             ModelContext context = (ModelContext)c;
             if (context.ReqWriteAnalogSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteAnalog);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_ANALOG);
             }
             else if (context.ReqWriteConfigSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteConfig);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_CONFIG);
             }
             else if (context.ReqWriteLevelSettings)
             {
@@ -253,106 +253,106 @@ namespace LP_FieldSetup
                     }
 
                     s.AppendLine("Is this correct?");
-                    Controller.ShowDialog(s.ToString(), ModalDlgContent.ModalYesNoConfirm);
+                    Controller.ShowDialog(s.ToString(), ModalDlgContent.OkCancel);
                     Controller.DialogWait();
 
                     // Proceed with write if user chooses yes.
                     if (Controls.MessageControl.Result)
                     {
-                        Controller.PushProcess(ProgramEvent.AppProgWriteLevel);
+                        Controller.PushProcess(ProgramEvent.REQ_WRITE_LEVEL);
                     }
                     else
                     {
-                        Controller.PushProcess(ProgramEvent.AppProgReadLevel);
+                        Controller.PushProcess(ProgramEvent.REQ_READ_LEVEL);
                     }
                 }
                 else
                 {
-                    Controller.PushProcess(ProgramEvent.AppProgWriteLevel);
+                    Controller.PushProcess(ProgramEvent.REQ_WRITE_LEVEL);
                 }
             }
             else if (context.ReqWriteSignalSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteSignal);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_SIGNAL);
             }
             else if (context.ReqWriteTempSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteTemp);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_TEMP);
             }
             else if (context.ReqWriteVolumeSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteVolume);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_VOLUME);
                 Controller.PushProcess(ProgramEvent.AppProgWriteVolumeNoCalc);
             }
             else if (context.ReqReadAnalogSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadAnalog);
+                Controller.PushProcess(ProgramEvent.REQ_READ_ANALOG);
             }
             else if (context.ReqReadConfigSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadConfig);
+                Controller.PushProcess(ProgramEvent.REQ_READ_CONFIG);
             }
             else if (context.ReqReadLevelSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadLevel);
+                Controller.PushProcess(ProgramEvent.REQ_READ_LEVEL);
             }
             else if (context.ReqReadSignalSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadSignal);
+                Controller.PushProcess(ProgramEvent.REQ_READ_SIGNAL);
             }
             else if (context.ReqReadTempSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadTemp);
+                Controller.PushProcess(ProgramEvent.REQ_READ_TEMP);
             }
             else if (context.ReqReadVolumeSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadVolume);
+                Controller.PushProcess(ProgramEvent.REQ_READ_VOLUME);
                 Controller.PushProcess(ProgramEvent.AppProgReadVolumeNoCalc);
             }
             else if (context.ReqChangeDeviceTypeToModbus)
             {
-                Controller.PushProcess(ProgramEvent.AppProgModbus);
+                Controller.PushProcess(ProgramEvent.SET_TYPE_MODBUS);
             }
             else if (context.ReqChangeDeviceTypeToDDA)
             {
-                Controller.PushProcess(ProgramEvent.AppProgDDA);
+                Controller.PushProcess(ProgramEvent.SET_TYPE_DDA);
             }
             else if (context.ReqChangeDeviceTypeToUSTD)
             {
-                Controller.PushProcess(ProgramEvent.AppProgUSTD);
+                Controller.PushProcess(ProgramEvent.SET_TYPE_USTD);
             }
             else if (context.ReqSetDefaultValues)
             {
-                Controller.PushProcess(ProgramEvent.AppProgDefValues);
+                Controller.PushProcess(ProgramEvent.SET_DEFAULT);
             }
             else if (context.ReqSaveFactoryValues)
             {
-                Controller.PushProcess(ProgramEvent.AppProgSaveFactValues);
+                Controller.PushProcess(ProgramEvent.SAVE_FACTORY_VALUES);
             }
             else if (context.ReqSetFactoryValues)
             {
-                Controller.PushProcess(ProgramEvent.AppProgSetFactValues);
+                Controller.PushProcess(ProgramEvent.SET_FACTORY_VALUES);
             }
             else if (context.ReqSetCRC)
             {
-                Controller.PushProcess(ProgramEvent.AppProgCRCDefault);
+                Controller.PushProcess(ProgramEvent.SET_CRC);
             }
             else if (context.ReqReset)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReset);
+                Controller.PushProcess(ProgramEvent.RESET);
             }
             else if (context.ReqWriteAllSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgWriteAll);
+                Controller.PushProcess(ProgramEvent.REQ_WRITE_ALL);
             }
             else if (context.ReqReadAllSettings)
             {
-                Controller.PushProcess(ProgramEvent.AppProgReadAll);
+                Controller.PushProcess(ProgramEvent.REQ_READ_ALL);
             }
 
             if (!isWriteSuccessful)
             {
-                Controller.ShowDialog("Data write failed.", ModalDlgContent.ModalOtherWait);
+                Controller.ShowDialog("Data write failed.", ModalDlgContent.Indeterminate);
             }
 
             Controller.HideDialog();

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Library;
-using Device;
 
 namespace LP_FieldSetup.Controls
 {

@@ -164,7 +164,7 @@ namespace LP_FieldSetup.Controls
                         BackUpButton.Style = (Style)FindResource("SettingsButtonStyle");
 
                         break;
-                    case SettingsType.BackUp:
+                    case SettingsType.Backup:
                         ConfigButton.Style = (Style)FindResource("SettingsButtonStyle");
                         LevelButton.Style = (Style)FindResource("SettingsButtonStyle");
                         SignalButton.Style = (Style)FindResource("SettingsButtonStyle");
@@ -175,7 +175,7 @@ namespace LP_FieldSetup.Controls
                         BackUpButton.Style = (Style)FindResource("SettingsActiveButtonStyle");
 
                         break;
-                    case SettingsType.Unknown:
+                    case SettingsType.None:
                     default:
                         ConfigButton.Style = (Style)FindResource("SettingsButtonStyle");
                         LevelButton.Style = (Style)FindResource("SettingsButtonStyle");
@@ -321,7 +321,7 @@ namespace LP_FieldSetup.Controls
 
         private void BackUpButton_Click(object sender, RoutedEventArgs e)
         {
-            Controller.RequestSettingsChange(SettingsType.BackUp);
+            Controller.RequestSettingsChange(SettingsType.Backup);
         }
 
         private void UpdateConfiguration(DeviceConfiguration config)

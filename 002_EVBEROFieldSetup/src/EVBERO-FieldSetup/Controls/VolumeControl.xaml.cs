@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using LP_FieldSetup.Windows;
 using Library;
 using Library.Enumeration;
 using System.Windows;
@@ -61,6 +60,16 @@ namespace LP_FieldSetup.Controls
 
         public void Shutdown()
         {
+        }
+
+        public void EnableLabels()
+        {
+            Dispatcher.BeginInvoke(new Action(() => { this.TextGrid.IsEnabled = true; }));
+        }
+
+        public void DisableLabels()
+        {
+            Dispatcher.BeginInvoke(new Action(() => { this.TextGrid.IsEnabled = false; }));
         }
 
         public void GetConfigurationData(ref LLDevice.ConfigurationData data)

@@ -117,11 +117,11 @@ namespace Protocol.Adapter
 		{
 			DDAStatus stat = DDAStatus.DDA_ERR_NACK;
 
-			byte[] frame = new byte[] { (byte)DDADelimiter.ENQ };
+			byte[] frame = new byte[] { (byte)DDADelimiters.ENQ };
 
 			frame = port.SendData(frame, 1);
 
-			if ((null != frame) && (frame.Length > 0) && (frame[0] == (byte)DDADelimiter.ACK))
+			if ((null != frame) && (frame.Length > 0) && (frame[0] == (byte)DDADelimiters.ACK))
 				stat = DDAStatus.DDA_ERR_NONE;
 
 			return stat;
@@ -146,8 +146,8 @@ namespace Protocol.Adapter
 
 			List<byte> lst = frame.ToList();
 
-			int DataStart = lst.IndexOf((byte)DDADelimiter.STX);
-			int DataStop = lst.IndexOf((byte)DDADelimiter.ETX);
+			int DataStart = lst.IndexOf((byte)DDADelimiters.STX);
+			int DataStop = lst.IndexOf((byte)DDADelimiters.ETX);
 
 			if ((DataStart != -1) && (DataStop != -1) && (DataStop > DataStart))
 			{

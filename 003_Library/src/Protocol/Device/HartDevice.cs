@@ -6,13 +6,6 @@ using Protocol.Adapter;
 using Protocol.Interface;
 using Protocol.Device.Base;
 
-using Library.Logging;
-using Library.Configuration;
-using Library.Status.Manager;
-using Library.Configuration.Devices.Hart;
-using Library.Data.Tables.Commands;
-using Library.Status.NotificationCode;
-
 using Protocol.Enumerations;
 
 using System.Threading;
@@ -179,7 +172,7 @@ namespace Protocol.Device
             args.Freq = Frequency.FREQ_0_CYCLE;
 
             WriteProgramModeTransmitHandler(args);
-            if (args.Status == HartResponse.NO_COMM_ERROR)
+            if (args.Status == HartResponse.SUCCESS)
                 result = true;
 
             return result;
@@ -194,7 +187,7 @@ namespace Protocol.Device
             args.Freq = Frequency.FREQ_0_CYCLE;
 
             WriteFactoryModeTransmitHandler(args);
-            if (args.Status == HartResponse.NO_COMM_ERROR)
+            if (args.Status == HartResponse.SUCCESS)
                 result = true;
 
             return result;
@@ -3665,7 +3658,7 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case Library.Enumeration.SettingsType.Config:
+                case Library.Enumeration.SettingsType.Configuration:
                     StartConfigSettings();
                     break;
                 case Library.Enumeration.SettingsType.Level:
@@ -4168,7 +4161,7 @@ namespace Protocol.Device
         {
             bool result = false;
 
-            if (args.Status == HartResponse.NO_COMM_ERROR)
+            if (args.Status == HartResponse.SUCCESS)
             {
                 Data.UpdateConfiguration(args.Value,
                     DataStatus.Valid, args.Time);
@@ -4194,7 +4187,7 @@ namespace Protocol.Device
         {
             bool result = false;
 
-            if (args.Status == HartResponse.NO_COMM_ERROR)
+            if (args.Status == HartResponse.SUCCESS)
             {
                 Data.Update(field, args.Value, DataStatus.Valid, args.Time);
                 args.CommandStatus = DataStatus.Valid;
@@ -4229,7 +4222,7 @@ namespace Protocol.Device
         {
             bool status = false;
 
-            if (resp != HartResponse.NO_COMM_ERROR)
+            if (resp != HartResponse.SUCCESS)
             {
                 status = false;
             }
@@ -5068,10 +5061,10 @@ namespace Protocol.Device
             if (IsInitialized)
             {
                 args.Status = HartResponse.BUSY;
-                while ((args.Status != HartResponse.NO_COMM_ERROR) && (counter > 0))
+                while ((args.Status != HartResponse.SUCCESS) && (counter > 0))
                 {
                     args.Status = ((HartAdapter)Adapter).SendCommand(NumPreambles, did, uid, reg, ref payload, RESP_BYTES);
-                    if (args.Status != HartResponse.NO_COMM_ERROR)
+                    if (args.Status != HartResponse.SUCCESS)
                     {
                         args.CommandStatus = DataStatus.InValid;
                     }

@@ -46,11 +46,11 @@ namespace LP_FieldSetup.Controls
         {
             int address = 0;
 
-            if (ProtocolType.HRXD != (ProtocolType)this.ProtocolComboBox.SelectedIndex)
+            if (ProtocolType.Demo != (ProtocolType)this.ProtocolComboBox.SelectedIndex)
             {
                 switch (this.ProtocolComboBox.SelectedIndex)
                 {
-                    case (int)ProtocolType.MBT:
+                    case (int)ProtocolType.Modbus:
                         if (null == this.AddressComboBox.SelectedItem)
                         {
                             this.AddressComboBox.SelectedIndex = 0;
@@ -82,7 +82,7 @@ namespace LP_FieldSetup.Controls
                         }
                         break;
 
-                    case (int)ProtocolType.SHART:
+                    case (int)ProtocolType.SIL:
                         if (null == this.AddressComboBox.SelectedItem)
                         {
                             this.AddressComboBox.SelectedIndex = 0;

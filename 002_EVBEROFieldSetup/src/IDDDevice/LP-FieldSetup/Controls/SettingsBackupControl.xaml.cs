@@ -1319,7 +1319,7 @@ namespace LP_FieldSetup.Controls
                 }
                 else
                 {
-                    Controller.ShowDialog("Please wait for read to complete.", ModalDlgContent.OK);
+                    Controller.ShowDialog("Please wait for read to complete.", ModalDlgContent.OkOnly);
                     Controller.DialogWait();
                     Controller.HideDialog();
                 }
@@ -1562,277 +1562,277 @@ namespace LP_FieldSetup.Controls
         {
             switch (item.Key)
             {
-                case BackupKeys.CommSetup:
+                case BackupKeys.STEP_COMM_SETUP:
                     SetTextValue(item.Value, CommSetupValue);
                     break;
-                case BackupKeys.SerialNumber:
+                case BackupKeys.STEP_SERIAL_NUMBER:
                     SetTextValue(item.Value, SerialNumberValue);
                     break;
-                case BackupKeys.Configuration:
+                case BackupKeys.STEP_CONFIGURATION:
                     SetTextValue(item.Value, ConfigurationValue);
                     break;
-                case BackupKeys.Address:
+                case BackupKeys.STEP_DEV_ADDRESS:
                     SetTextValue(item.Value, DevAddressValue);
                     break;
-                case BackupKeys.Gradient:
+                case BackupKeys.STEP_GRADIENT:
                     SetTextValue(item.Value, GradientValue);
                     break;
-                case BackupKeys.Gain:
+                case BackupKeys.STEP_GAIN:
                     SetTextValue(item.Value, GainValue);
                     break;
-                case BackupKeys.MinimumTrigger:
+                case BackupKeys.STEP_MIN_TRIG_LEVEL:
                     SetTextValue(item.Value, MinTriggerValue);
                     break;
-                case BackupKeys.SARABlanking:
+                case BackupKeys.STEP_SARA_BLANKING:
                     SetTextValue(item.Value, SARABlankingValue);
                     break;
-                case BackupKeys.MagnetBlanking:
+                case BackupKeys.STEP_MAGNET_BLANKING:
                     SetTextValue(item.Value, MagnetBlankingValue);
                     break;
-                case BackupKeys.TriggerPercent:
+                case BackupKeys.STEP_TRIG_PERCENT:
                     SetTextValue(item.Value, TrigPercentValue);
                     break;
-                case BackupKeys.ThresholdDelta:
+                case BackupKeys.STEP_THRESH_DELTA:
                     SetTextValue(item.Value, ThreshDeltaValue);
                     break;
-                case BackupKeys.LevelUnits:
+                case BackupKeys.STEP_LENGTH_UNITS:
                     SetTextValue(item.Value, LenUnitsValue);
                     break;
-                case BackupKeys.ProductOffset:
+                case BackupKeys.STEP_TANK_OFFSET:
                     SetTextValue(item.Value, ProductOffsetValue);
                     break;
-                case BackupKeys.InterfaceOffset:
+                case BackupKeys.STEP_INTERFACE_OFFSET:
                     SetTextValue(item.Value, InterfaceOffsetValue);
                     break;
-                case BackupKeys.RoofOffset:
+                case BackupKeys.STEP_ROOF_OFFSET:
                     SetTextValue(item.Value, RoofOffsetValue);
                     break;
-                case BackupKeys.TempUnits:
+                case BackupKeys.STEP_TEMP_UNITS:
                     SetTextValue(item.Value, TempUnitsValue);
                     break;
-                case BackupKeys.NumberSensors:
+                case BackupKeys.STEP_DT_COUNT:
                     SetTextValue(item.Value, NumSensorsValue);
                     break;
-                case BackupKeys.NumberAverages:
+                case BackupKeys.STEP_NUM_TEMP_AVGS:
                     SetTextValue(item.Value, NumAvgsValue);
                     break;
-                case BackupKeys.Position1:
+                case BackupKeys.STEP_DT_POS1:
                     SetTextValue(item.Value, Sensor1PositionValue);
                     break;
-                case BackupKeys.Position2:
+                case BackupKeys.STEP_DT_POS2:
                     SetTextValue(item.Value, Sensor2PositionValue);
                     break;
-                case BackupKeys.Position3:
+                case BackupKeys.STEP_DT_POS3:
                     SetTextValue(item.Value, Sensor3PositionValue);
                     break;
-                case BackupKeys.Position4:
+                case BackupKeys.STEP_DT_POS4:
                     SetTextValue(item.Value, Sensor4PositionValue);
                     break;
-                case BackupKeys.Position5:
+                case BackupKeys.STEP_DT_POS5:
                     SetTextValue(item.Value, Sensor5PositionValue);
                     break;
-                case BackupKeys.Position6:
+                case BackupKeys.STEP_DT_POS6:
                     SetTextValue(item.Value, Sensor6PositionValue);
                     break;
-                case BackupKeys.Position7:
+                case BackupKeys.STEP_DT_POS7:
                     SetTextValue(item.Value, Sensor7PositionValue);
                     break;
-                case BackupKeys.Position8:
+                case BackupKeys.STEP_DT_POS8:
                     SetTextValue(item.Value, Sensor8PositionValue);
                     break;
-                case BackupKeys.Position9:
+                case BackupKeys.STEP_DT_POS9:
                     SetTextValue(item.Value, Sensor9PositionValue);
                     break;
-                case BackupKeys.Position10:
+                case BackupKeys.STEP_DT_POS10:
                     SetTextValue(item.Value, Sensor10PositionValue);
                     break;
-                case BackupKeys.Position11:
+                case BackupKeys.STEP_DT_POS11:
                     SetTextValue(item.Value, Sensor11PositionValue);
                     break;
-                case BackupKeys.Position12:
+                case BackupKeys.STEP_DT_POS12:
                     SetTextValue(item.Value, Sensor12PositionValue);
                     break;
-                case BackupKeys.Position13:
+                case BackupKeys.STEP_DT_POS13:
                     SetTextValue(item.Value, Sensor13PositionValue);
                     break;
-                case BackupKeys.Position14:
+                case BackupKeys.STEP_DT_POS14:
                     SetTextValue(item.Value, Sensor14PositionValue);
                     break;
-                case BackupKeys.Position15:
+                case BackupKeys.STEP_DT_POS15:
                     SetTextValue(item.Value, Sensor15PositionValue);
                     break;
-                case BackupKeys.Position16:
+                case BackupKeys.STEP_DT_POS16:
                     SetTextValue(item.Value, Sensor16PositionValue);
                     break;
-                case BackupKeys.Slope1:
+                case BackupKeys.STEP_DT_SLOPE1:
                     SetTextValue(item.Value, Sensor1SlopeValue);
                     break;
-                case BackupKeys.Slope2:
+                case BackupKeys.STEP_DT_SLOPE2:
                     SetTextValue(item.Value, Sensor2SlopeValue);
                     break;
-                case BackupKeys.Slope3:
+                case BackupKeys.STEP_DT_SLOPE3:
                     SetTextValue(item.Value, Sensor3SlopeValue);
                     break;
-                case BackupKeys.Slope4:
+                case BackupKeys.STEP_DT_SLOPE4:
                     SetTextValue(item.Value, Sensor4SlopeValue);
                     break;
-                case BackupKeys.Slope5:
+                case BackupKeys.STEP_DT_SLOPE5:
                     SetTextValue(item.Value, Sensor5SlopeValue);
                     break;
-                case BackupKeys.Slope6:
+                case BackupKeys.STEP_DT_SLOPE6:
                     SetTextValue(item.Value, Sensor6SlopeValue);
                     break;
-                case BackupKeys.Slope7:
+                case BackupKeys.STEP_DT_SLOPE7:
                     SetTextValue(item.Value, Sensor7SlopeValue);
                     break;
-                case BackupKeys.Slope8:
+                case BackupKeys.STEP_DT_SLOPE8:
                     SetTextValue(item.Value, Sensor8SlopeValue);
                     break;
-                case BackupKeys.Slope9:
+                case BackupKeys.STEP_DT_SLOPE9:
                     SetTextValue(item.Value, Sensor9SlopeValue);
                     break;
-                case BackupKeys.Slope10:
+                case BackupKeys.STEP_DT_SLOPE10:
                     SetTextValue(item.Value, Sensor10SlopeValue);
                     break;
-                case BackupKeys.Slope11:
+                case BackupKeys.STEP_DT_SLOPE11:
                     SetTextValue(item.Value, Sensor11SlopeValue);
                     break;
-                case BackupKeys.Slope12:
+                case BackupKeys.STEP_DT_SLOPE12:
                     SetTextValue(item.Value, Sensor12SlopeValue);
                     break;
-                case BackupKeys.Slope13:
+                case BackupKeys.STEP_DT_SLOPE13:
                     SetTextValue(item.Value, Sensor13SlopeValue);
                     break;
-                case BackupKeys.Slope14:
+                case BackupKeys.STEP_DT_SLOPE14:
                     SetTextValue(item.Value, Sensor14SlopeValue);
                     break;
-                case BackupKeys.Slope15:
+                case BackupKeys.STEP_DT_SLOPE15:
                     SetTextValue(item.Value, Sensor15SlopeValue);
                     break;
-                case BackupKeys.Slope16:
+                case BackupKeys.STEP_DT_SLOPE16:
                     SetTextValue(item.Value, Sensor16SlopeValue);
                     break;
-                case BackupKeys.Intercept1:
+                case BackupKeys.STEP_DT_INT1:
                     SetTextValue(item.Value, Sensor1InterceptValue);
                     break;
-                case BackupKeys.Intercept2:
+                case BackupKeys.STEP_DT_INT2:
                     SetTextValue(item.Value, Sensor2InterceptValue);
                     break;
-                case BackupKeys.Intercept3:
+                case BackupKeys.STEP_DT_INT3:
                     SetTextValue(item.Value, Sensor3InterceptValue);
                     break;
-                case BackupKeys.Intercept4:
+                case BackupKeys.STEP_DT_INT4:
                     SetTextValue(item.Value, Sensor4InterceptValue);
                     break;
-                case BackupKeys.Intercept5:
+                case BackupKeys.STEP_DT_INT5:
                     SetTextValue(item.Value, Sensor5InterceptValue);
                     break;
-                case BackupKeys.Intercept6:
+                case BackupKeys.STEP_DT_INT6:
                     SetTextValue(item.Value, Sensor6InterceptValue);
                     break;
-                case BackupKeys.Intercept7:
+                case BackupKeys.STEP_DT_INT7:
                     SetTextValue(item.Value, Sensor7InterceptValue);
                     break;
-                case BackupKeys.Intercept8:
+                case BackupKeys.STEP_DT_INT8:
                     SetTextValue(item.Value, Sensor8InterceptValue);
                     break;
-                case BackupKeys.Intercept9:
+                case BackupKeys.STEP_DT_INT9:
                     SetTextValue(item.Value, Sensor9InterceptValue);
                     break;
-                case BackupKeys.Intercept10:
+                case BackupKeys.STEP_DT_INT10:
                     SetTextValue(item.Value, Sensor10InterceptValue);
                     break;
-                case BackupKeys.Intercept11:
+                case BackupKeys.STEP_DT_INT11:
                     SetTextValue(item.Value, Sensor11InterceptValue);
                     break;
-                case BackupKeys.Intercept12:
+                case BackupKeys.STEP_DT_INT12:
                     SetTextValue(item.Value, Sensor12InterceptValue);
                     break;
-                case BackupKeys.Intercept13:
+                case BackupKeys.STEP_DT_INT13:
                     SetTextValue(item.Value, Sensor13InterceptValue);
                     break;
-                case BackupKeys.Intercept14:
+                case BackupKeys.STEP_DT_INT14:
                     SetTextValue(item.Value, Sensor14InterceptValue);
                     break;
-                case BackupKeys.Intercept15:
+                case BackupKeys.STEP_DT_INT15:
                     SetTextValue(item.Value, Sensor15InterceptValue);
                     break;
-                case BackupKeys.Intercept16:
+                case BackupKeys.STEP_DT_INT16:
                     SetTextValue(item.Value, Sensor16InterceptValue);
                     break;
-                case BackupKeys.DensityUnits:
+                case BackupKeys.STEP_DENSITY_UNITS:
                     SetTextValue(item.Value, DensityUnitsValue);
                     break;
-                case BackupKeys.VolumeUnits:
+                case BackupKeys.STEP_VOLUME_UNITS:
                     SetTextValue(item.Value, VolumeUnitsValue);
                     break;
-                case BackupKeys.MassUnits:
+                case BackupKeys.STEP_MASS_UNITS:
                     SetTextValue(item.Value, MassUnitsValue);
                     break;
-                case BackupKeys.TempCorrectionMethod:
+                case BackupKeys.STEP_TEMP_COR_METHOD:
                     SetTextValue(item.Value, TempCorrectionMethodValue);
                     break;
-                case BackupKeys.APIGravity:
+                case BackupKeys.STEP_API_GRAVITY:
                     SetTextValue(item.Value, APIGravityValue);
                     break;
-                case BackupKeys.TEC:
+                case BackupKeys.STEP_TEC:
                     SetTextValue(item.Value, TECValue);
                     break;
-                case BackupKeys.ReferenceTemp:
+                case BackupKeys.STEP_REF_TEMP:
                     SetTextValue(item.Value, ReferenceTempValue);
                     break;
-                case BackupKeys.Density:
+                case BackupKeys.STEP_DENSITY:
                     SetTextValue(item.Value, DensityValue);
                     break;
                 case BackupKeys.TempCorrectionLocation:
                     SetTextValue(item.Value, TempCorrectionMethodValue);
                     break;
-                case BackupKeys.SphereRadius:
+                case BackupKeys.STEP_SPHERE_RADIUS:
                     SetTextValue(item.Value, SphereRadiusValue);
                     break;
-                case BackupKeys.SphereOffset:
+                case BackupKeys.STEP_SPHERE_OFFSET:
                     SetTextValue(item.Value, SphereOffsetValue);
                     break;
-                case BackupKeys.WorkingCapacity:
+                case BackupKeys.STEP_WORKING_CAPACITY:
                     SetTextValue(item.Value, WorkingCapValue);
                     break;
-                case BackupKeys.PVMapping:
+                case BackupKeys.STEP_PV_MAPPING:
                     SetTextValue(item.Value, PVMappingValue);
                     break;
-                case BackupKeys.SVMapping:
+                case BackupKeys.STEP_SV_MAPPING:
                     SetTextValue(item.Value, SVMappingValue);
                     break;
-                case BackupKeys.TVMapping:
+                case BackupKeys.STEP_TV_MAPPING:
                     SetTextValue(item.Value, TVMappingValue);
                     break;
-                case BackupKeys.ProductZero:
+                case BackupKeys.STEP_PRODUCT_ZERO:
                     SetTextValue(item.Value, ProductZeroValue);
                     break;
-                case BackupKeys.ProductSpan:
+                case BackupKeys.STEP_PRODUCT_SPAN:
                     SetTextValue(item.Value, ProductSpanValue);
                     break;
-                case BackupKeys.InterfaceZero:
+                case BackupKeys.STEP_INTERFACE_ZERO:
                     SetTextValue(item.Value, InterfaceZeroValue);
                     break;
-                case BackupKeys.InterfaceSpan:
+                case BackupKeys.STEP_INTERFACE_SPAN:
                     SetTextValue(item.Value, InterfaceSpanValue);
                     break;
-                case BackupKeys.TempZero:
+                case BackupKeys.STEP_TEMP_ZERO:
                     SetTextValue(item.Value, TempZeroValue);
                     break;
-                case BackupKeys.TempSpan:
+                case BackupKeys.STEP_TEMP_SPAN:
                     SetTextValue(item.Value, TempSpanValue);
                     break;
-                case BackupKeys.ProductDelta:
+                case BackupKeys.STEP_PRODUCT_DELTA:
                     SetTextValue(item.Value, ProductDeltaValue);
                     break;
-                case BackupKeys.InterfaceDelta:
+                case BackupKeys.STEP_INTERFACE_DELTA:
                     SetTextValue(item.Value, InterfaceDeltaValue);
                     break;
-                case BackupKeys.RoofDelta:
+                case BackupKeys.STEP_ROOF_DELTA:
                     SetTextValue(item.Value, RoofDeltaValue);
                     break;
-                case BackupKeys.Averages:
+                case BackupKeys.STEP_NUM_AVERAGES:
                     SetTextValue(item.Value, NumAveragesValue);
                     break;
             }
@@ -1843,91 +1843,91 @@ namespace LP_FieldSetup.Controls
             System.Collections.Generic.List<Library.RestoreItem> list = new System.Collections.Generic.List<Library.RestoreItem>();
             if (IsControlActive(this.SerialNumberValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.SerialNumber, SerialNumberValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_SERIAL_NUMBER, SerialNumberValue.Text));
             }
             if (IsControlActive(this.CommSetupValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.CommSetup, CommSetupValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_COMM_SETUP, CommSetupValue.Text));
             }
             if (IsControlActive(this.ConfigurationValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Configuration, ConfigurationValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_CONFIGURATION, ConfigurationValue.Text));
             }
             if (IsControlActive(this.DevAddressValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Address, DevAddressValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_DEV_ADDRESS, DevAddressValue.Text));
             }
             if (IsControlActive(this.GradientValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Gradient, GradientValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_GRADIENT, GradientValue.Text));
             }
             if (IsControlActive(this.GainValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Gain, GainValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_GAIN, GainValue.Text));
             }
             if (IsControlActive(this.MinTriggerValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.MinimumTrigger, MinTriggerValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_MIN_TRIG_LEVEL, MinTriggerValue.Text));
             }
             if (IsControlActive(this.SARABlankingValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.SARABlanking, SARABlankingValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_SARA_BLANKING, SARABlankingValue.Text));
             }
             if (IsControlActive(this.MagnetBlankingValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.MagnetBlanking, MagnetBlankingValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_MAGNET_BLANKING, MagnetBlankingValue.Text));
             }
             if (IsControlActive(this.TrigPercentValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TriggerPercent, TrigPercentValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TRIG_PERCENT, TrigPercentValue.Text));
             }
             if (IsControlActive(this.ThreshDeltaValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ThresholdDelta, ThreshDeltaValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_THRESH_DELTA, ThreshDeltaValue.Text));
             }
             if (IsControlActive(this.LenUnitsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.LevelUnits, LenUnitsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_LENGTH_UNITS, LenUnitsValue.Text));
             }
             if (IsControlActive(this.ProductOffsetValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ProductOffset, ProductOffsetValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TANK_OFFSET, ProductOffsetValue.Text));
             }
             if (IsControlActive(this.InterfaceOffsetValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.InterfaceOffset, InterfaceOffsetValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_INTERFACE_OFFSET, InterfaceOffsetValue.Text));
             }
             if (IsControlActive(this.RoofOffsetValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.RoofOffset, RoofOffsetValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_ROOF_OFFSET, RoofOffsetValue.Text));
             }
             if (IsControlActive(this.ProductDeltaValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ProductDelta, ProductDeltaValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_PRODUCT_DELTA, ProductDeltaValue.Text));
             }
             if (IsControlActive(this.InterfaceDeltaValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.InterfaceDelta, InterfaceDeltaValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_INTERFACE_DELTA, InterfaceDeltaValue.Text));
             }
             if (IsControlActive(this.RoofDeltaValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.RoofDelta, RoofDeltaValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_ROOF_DELTA, RoofDeltaValue.Text));
             }
             if (IsControlActive(this.NumAveragesValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Averages, NumAveragesValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_NUM_AVERAGES, NumAveragesValue.Text));
             }
             if (IsControlActive(this.TempUnitsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TempUnits, TempUnitsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TEMP_UNITS, TempUnitsValue.Text));
             }
             if (IsControlActive(this.NumSensorsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.NumberSensors, NumSensorsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_DT_COUNT, NumSensorsValue.Text));
             }
             if (IsControlActive(this.NumAvgsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.NumberAverages, NumAvgsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_NUM_TEMP_AVGS, NumAvgsValue.Text));
             }
             for (int i = 0; i < PositionValues.Length; i++)
             {
@@ -1936,11 +1936,11 @@ namespace LP_FieldSetup.Controls
                     BackupKeys key;
                     if (i < 5)
                     {
-                        key = BackupKeys.Position1 + i;
+                        key = BackupKeys.STEP_DT_POS1 + i;
                     }
                     else
                     {
-                        key = BackupKeys.Position6 + (i - 5);
+                        key = BackupKeys.STEP_DT_POS6 + (i - 5);
                     }
                     list.Add(new Library.RestoreItem(key, PositionValues[i].Text));
                 }
@@ -1952,11 +1952,11 @@ namespace LP_FieldSetup.Controls
                     BackupKeys key;
                     if (i < 5)
                     {
-                        key = BackupKeys.Slope1 + i;
+                        key = BackupKeys.STEP_DT_SLOPE1 + i;
                     }
                     else
                     {
-                        key = BackupKeys.Slope6 + (i - 5);
+                        key = BackupKeys.STEP_DT_SLOPE6 + (i - 5);
                     }
                     list.Add(new Library.RestoreItem(key, SlopeValues[i].Text));
                 }
@@ -1968,94 +1968,94 @@ namespace LP_FieldSetup.Controls
                     BackupKeys key;
                     if (i < 5)
                     {
-                        key = BackupKeys.Intercept1 + i;
+                        key = BackupKeys.STEP_DT_INT1 + i;
                     }
                     else
                     {
-                        key = BackupKeys.Intercept6 + (i - 5);
+                        key = BackupKeys.STEP_DT_INT6 + (i - 5);
                     }
                     list.Add(new Library.RestoreItem(key, InterceptValues[i].Text));
                 }
             }
             if (IsControlActive(this.DensityUnitsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.DensityUnits, DensityUnitsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_DENSITY_UNITS, DensityUnitsValue.Text));
             }
             if (IsControlActive(this.VolumeUnitsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.VolumeUnits, VolumeUnitsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_VOLUME_UNITS, VolumeUnitsValue.Text));
             }
             if (IsControlActive(this.MassUnitsValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.MassUnits, MassUnitsValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_MASS_UNITS, MassUnitsValue.Text));
             }
             if (IsControlActive(this.TempCorrectionMethodValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TempCorrectionMethod, TempCorrectionMethodValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TEMP_COR_METHOD, TempCorrectionMethodValue.Text));
             }
             if (IsControlActive(this.APIGravityValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.APIGravity, APIGravityValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_API_GRAVITY, APIGravityValue.Text));
             }
             if (IsControlActive(this.TECValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TEC, TECValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TEC, TECValue.Text));
             }
             if (IsControlActive(this.ReferenceTempValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ReferenceTemp, ReferenceTempValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_REF_TEMP, ReferenceTempValue.Text));
             }
             if (IsControlActive(this.DensityValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.Density, DensityValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_DENSITY, DensityValue.Text));
             }
             if (IsControlActive(this.SphereRadiusValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.SphereRadius, SphereRadiusValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_SPHERE_RADIUS, SphereRadiusValue.Text));
             }
             if (IsControlActive(this.SphereOffsetValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.SphereOffset, SphereOffsetValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_SPHERE_OFFSET, SphereOffsetValue.Text));
             }
             if (IsControlActive(this.WorkingCapValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.WorkingCapacity, WorkingCapValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_WORKING_CAPACITY, WorkingCapValue.Text));
             }
             if (IsControlActive(this.PVMappingValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.PVMapping, PVMappingValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_PV_MAPPING, PVMappingValue.Text));
             }
             if (IsControlActive(this.SVMappingValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.SVMapping, SVMappingValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_SV_MAPPING, SVMappingValue.Text));
             }
             if (IsControlActive(this.TVMappingValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TVMapping, TVMappingValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TV_MAPPING, TVMappingValue.Text));
             }
             if (IsControlActive(this.ProductZeroValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ProductZero, ProductZeroValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_PRODUCT_ZERO, ProductZeroValue.Text));
             }
             if (IsControlActive(this.ProductSpanValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.ProductSpan, ProductSpanValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_PRODUCT_SPAN, ProductSpanValue.Text));
             }
             if (IsControlActive(this.InterfaceZeroValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.InterfaceZero, InterfaceZeroValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_INTERFACE_ZERO, InterfaceZeroValue.Text));
             }
             if (IsControlActive(this.InterfaceSpanValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.InterfaceSpan, InterfaceSpanValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_INTERFACE_SPAN, InterfaceSpanValue.Text));
             }
             if (IsControlActive(this.TempZeroValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TempZero, TempZeroValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TEMP_ZERO, TempZeroValue.Text));
             }
             if (IsControlActive(this.TempSpanValue))
             {
-                list.Add(new Library.RestoreItem(BackupKeys.TempSpan, TempSpanValue.Text));
+                list.Add(new Library.RestoreItem(BackupKeys.STEP_TEMP_SPAN, TempSpanValue.Text));
             }
 
             return list;

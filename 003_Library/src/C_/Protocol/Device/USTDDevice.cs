@@ -1468,7 +1468,7 @@ namespace Protocol.Device
                     {
                         value = args.Value;
                     }
-                    IsSuccessful = DatabaseInsert((DataField)(DataField.PROBE_01 + (byte)length++), args);
+                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_1 + (byte)length++), args);
                 }
                 args.Value = value;
             }
@@ -1802,7 +1802,7 @@ namespace Protocol.Device
                     {
                         value = args.Value;
                     }
-                    IsSuccessful = DatabaseInsert((DataField)(DataField.POSITION_01 + (byte)length++), args);
+                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_POS_1 + (byte)length++), args);
                 }
                 args.Value = value;
             }
@@ -2229,7 +2229,7 @@ namespace Protocol.Device
                         {
                             value = args.Value;
                         }
-                        field = (DataField)(DataField.INTERCEPT_01 + (byte)length++);
+                        field = (DataField)(DataField.TEMP_INT_1 + (byte)length++);
                     }
                     else
                     {
@@ -2237,7 +2237,7 @@ namespace Protocol.Device
                         {
                             value = args.Value;
                         }
-                        field = (DataField)(DataField.SLOPE_01 + (byte)length2++);
+                        field = (DataField)(DataField.TEMP_SLP_1 + (byte)length2++);
                     }
                     IsSuccessful =  DatabaseInsert(field, args);
                 }
@@ -2428,7 +2428,7 @@ namespace Protocol.Device
         }
         private bool WriteTempPositionTransmitHandler(DDADeviceArgs args, byte index)
         {
-            bool IsSuccessful = WriteDoubleParameter((byte)DeviceAddress, (byte)(index + 1), (float)args.Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)(DataField.POSITION_01 + index), args);
+            bool IsSuccessful = WriteDoubleParameter((byte)DeviceAddress, (byte)(index + 1), (float)args.Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)(DataField.TEMP_POS_1 + index), args);
             return IsSuccessful;
         }
         public bool WriteTempSlope1(Object args)
@@ -2537,15 +2537,15 @@ namespace Protocol.Device
             uint value1 = 0;
             uint value2 = args.Value;
             DataBaseArgs dbArgs = new DataBaseArgs();
-            dbArgs.field = (DataField)(DataField.INTERCEPT_01 + index);
+            dbArgs.field = (DataField)(DataField.TEMP_INT_1 + index);
             if (Data.Select(ref dbArgs))
             {
                 value1 = dbArgs.value;
-                IsSuccessful = WriteTripleParameter((byte)DeviceAddress, (byte)(index + 1), (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)(DataField.SLOPE_01 + index), args);
+                IsSuccessful = WriteTripleParameter((byte)DeviceAddress, (byte)(index + 1), (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)(DataField.TEMP_SLP_1 + index), args);
                 if (IsSuccessful)
                 {
                     args.Value = value2;
-                    DatabaseInsert((DataField)(DataField.SLOPE_01 + index), args);
+                    DatabaseInsert((DataField)(DataField.TEMP_SLP_1 + index), args);
                 }
             }
             return IsSuccessful;
@@ -2656,15 +2656,15 @@ namespace Protocol.Device
             uint value1 = 0;
             uint value2 = args.Value;
             DataBaseArgs dbArgs = new DataBaseArgs();
-            dbArgs.field = (DataField)(DataField.SLOPE_01 + index);
+            dbArgs.field = (DataField)(DataField.TEMP_SLP_1 + index);
             if (Data.Select(ref dbArgs))
             {
                 value1 = dbArgs.value;
-                IsSuccessful = WriteTripleParameter((byte)DeviceAddress, (byte)(index + 1), (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)(DataField.INTERCEPT_01 + index), args);
+                IsSuccessful = WriteTripleParameter((byte)DeviceAddress, (byte)(index + 1), (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)(DataField.TEMP_INT_1 + index), args);
                 if (IsSuccessful)
                 {
                     args.Value = value2;
-                    DatabaseInsert((DataField)(DataField.INTERCEPT_01 + index), args);
+                    DatabaseInsert((DataField)(DataField.TEMP_INT_1 + index), args);
                 }
             }
             return IsSuccessful;
@@ -2716,10 +2716,10 @@ namespace Protocol.Device
                 case Library.Enumeration.SettingsType.Signal:
                     StartSignalSettings();
                     break;
-                case Library.Enumeration.SettingsType.Temp:
+                case Library.Enumeration.SettingsType.Temperature:
                     StartTempSettings();
                     break;
-                case Library.Enumeration.SettingsType.Volume1:
+                case Library.Enumeration.SettingsType.Volume:
                     StartVolumeSettings();
                     break;
             }

@@ -9,7 +9,24 @@ namespace Protocol.Enumerations
         USTD,
         SIL,
         Demo,
-        None
+        None,
+        ProtOmni,
+        ProtTFD,
+        LT420,
+        LT480,
+        BDS470,
+        BDS570,
+        _2000,
+        Ground,
+        Mobile,
+        LevelMaster,
+        FOUNDATION_FIELDBUS,
+        LP,
+        LPP,
+        IDD,
+        UDA,
+        AST4000B,
+        GO
     }
 
 }

@@ -266,7 +266,7 @@ namespace Protocol.Device
 			args.Value = 0x474F5250; // "GORP"
 			args.Freq = Frequency.FREQ_0_CYCLE;
 			WriteProgramMode(args);
-			if (args.Status == ModbusStatus.MODBUS_OK)
+			if (args.Status == ModbusStatus.MODBUS_ERR_NONE)
 				success = true;
 			return success;
 		}
@@ -278,7 +278,7 @@ namespace Protocol.Device
 			args.Value = 0x2153544D; // "!STM"
 			args.Freq = Frequency.FREQ_0_CYCLE;
 			WriteFactoryMode(args);
-			if (args.Status == ModbusStatus.MODBUS_OK)
+			if (args.Status == ModbusStatus.MODBUS_ERR_NONE)
 				success = true;
 			return success;
 		}
@@ -293,7 +293,7 @@ namespace Protocol.Device
 			args.Value = 0x474F5250; // "GORP"
 			args.Freq = Frequency.FREQ_0_CYCLE;
 			WriteExitProgramMode(args);
-			if (args.Status != ModbusStatus.MODBUS_OK)
+			if (args.Status != ModbusStatus.MODBUS_ERR_NONE)
 				success = true;
 			return success;
 		}
@@ -924,7 +924,7 @@ namespace Protocol.Device
 			
 			((ModbusDeviceArgs)args).Status = ((ModbusAdapter)Adapter).ReadRegister((Byte)DeviceAddress, reg, ref value);
 			((ModbusDeviceArgs)args).Value = value;
-			return DatabaseInsert((DataField)(DataField.STRAP_POS_0 + index), (ModbusDeviceArgs)args);
+			return DatabaseInsert((DataField)(DataField.STRAP_POSITION1 + index), (ModbusDeviceArgs)args);
 		}
 
 		public bool ReadStrapVolume(object args) { return QueueMessage(args, ReadStrapVolumeTransmitHandler); }
@@ -941,7 +941,7 @@ namespace Protocol.Device
 			
 			((ModbusDeviceArgs)args).Status = ((ModbusAdapter)Adapter).ReadRegister((Byte)DeviceAddress, reg, ref value);
 			((ModbusDeviceArgs)args).Value = value;
-			return DatabaseInsert((DataField)(DataField.STRAP_VOL_0 + index), (ModbusDeviceArgs)args);
+			return DatabaseInsert((DataField)(DataField.STRAP_VOLUME1 + index), (ModbusDeviceArgs)args);
 		}
 
 
@@ -1020,7 +1020,7 @@ namespace Protocol.Device
 			else
 				reg = (ModbusRegister)(0x1902 + ((index - 100) * 2));
 			
-			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_POS_0 + index), (ModbusDeviceArgs)args);
+			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_POSITION1 + index), (ModbusDeviceArgs)args);
 		}
 
 		public bool WriteStrapVolume(object args)
@@ -1033,7 +1033,7 @@ namespace Protocol.Device
 			else
 				reg = (ModbusRegister)(0x19CA + ((index - 100) * 2));
 			
-			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_VOL_0 + index), (ModbusDeviceArgs)args);
+			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_VOLUME1 + index), (ModbusDeviceArgs)args);
 		}
 		#endregion
 		#region /*Temperatures*/
@@ -2473,7 +2473,7 @@ namespace Protocol.Device
 				case SettingsType.Temperature:
 					StartTempSettings();
 					break;
-				case SettingsType.ProductVolume:
+				case SettingsType.Volume:
 					StartVolumeSettings();
 					break;
 				default:
@@ -2578,7 +2578,7 @@ namespace Protocol.Device
 		private bool ConfigurationInsert(ModbusDeviceArgs args)
 		{
 			bool success = false;
-			if (args.Status == Enumerations.ModbusStatus.MODBUS_OK)
+			if (args.Status == Enumerations.ModbusStatus.MODBUS_ERR_NONE)
 			{
 				Data.UpdateConfiguration(args.Value, Enumerations.DataStatus.Valid, args.Time);
 				args.CommandStatus = Enumerations.DataStatus.Valid;
@@ -2597,7 +2597,7 @@ namespace Protocol.Device
 		private bool DatabaseInsert(DataField field, ModbusDeviceArgs args)
 		{
 			bool success = false;
-			if (args.Status == Enumerations.ModbusStatus.MODBUS_OK)
+			if (args.Status == Enumerations.ModbusStatus.MODBUS_ERR_NONE)
 			{
 				Data.Update(field, args.Value, DataStatus.Valid, args.Time);
 				args.CommandStatus = Enumerations.DataStatus.Valid;
@@ -2634,10 +2634,10 @@ namespace Protocol.Device
 			if (IsInitialized == true)
 			{
 				args.Status = ModbusStatus.MODBUS_ERR_NACK;
-				for (; args.Status != ModbusStatus.MODBUS_OK && k > 0; k--)
+				for (; args.Status != ModbusStatus.MODBUS_ERR_NONE && k > 0; k--)
 				{
 					args.Status = ((ModbusAdapter)Adapter).WriteRegister((Byte)DeviceAddress, reg, ref value);
-					if (args.Status != ModbusStatus.MODBUS_OK && DataField.LAST_FIELD != field)
+					if (args.Status != ModbusStatus.MODBUS_ERR_NONE && DataField.LAST_FIELD != field)
 					{
 						args.CommandStatus = DataStatus.InValid;
 						args.NotifyTransmitComplete();

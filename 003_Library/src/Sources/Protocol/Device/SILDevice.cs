@@ -797,7 +797,7 @@ namespace Protocol.Device
             byte[] payload = new byte[17];
 
             // Populate the payload
-            payload[0] = ConvertToUnits(units, SettingsType.LEVEL);
+            payload[0] = ConvertToUnits(units, SettingsType.Level);
             OutputUintToFloat(ref payload, offset0, 1, OFFSET_PRECISION);
             OutputUintToFloat(ref payload, offset1, 5, OFFSET_PRECISION);
             OutputUintToFloat(ref payload, offset2, 9, OFFSET_PRECISION);
@@ -926,7 +926,7 @@ namespace Protocol.Device
 
             byte[] payload = new byte[6];
 
-            payload[0] = ConvertToUnits(units, SettingsType.LEVEL);
+            payload[0] = ConvertToUnits(units, SettingsType.Level);
             payload[1] = (byte)mag;
             OutputUintToFloat(ref payload, reading, 2, LEVEL_PRECISION);
             status = WriteParameter(HartCommand.WRITE_MAG_CAL, ref payload, args);
@@ -1973,7 +1973,7 @@ namespace Protocol.Device
         {
             bool status = false;
 
-            byte units = ConvertToUnits((byte)((HartDeviceArgs)args).Value, SettingsType.LEVEL);
+            byte units = ConvertToUnits((byte)((HartDeviceArgs)args).Value, SettingsType.Level);
             byte[] payload = new byte[2] { 0x00, units };
             status = WriteParameter(HartCommand.WRITE_DEV_VAR_UNITS, ref payload, (HartDeviceArgs)args);
             if (status)
@@ -3108,7 +3108,7 @@ namespace Protocol.Device
         {
             bool status = false;
 
-            byte units = ConvertToUnits((byte)((HartDeviceArgs)args).Value, SettingsType.TEMP);
+            byte units = ConvertToUnits((byte)((HartDeviceArgs)args).Value, SettingsType.Temperature);
             byte[] payload = new byte[2] { 0x01, units };
             status = WriteParameter(HartCommand.WRITE_DEV_VAR_UNITS, ref payload, (HartDeviceArgs)args);
             if (status)
@@ -3570,7 +3570,7 @@ namespace Protocol.Device
             byte[] frame = new byte[14];
 
             frame[0] = 0x00; // sensor is always 0
-            frame[1] = ConvertToUnits(units, SettingsType.LEVEL);
+            frame[1] = ConvertToUnits(units, SettingsType.Level);
             OutputUintToFloat(ref frame, offset, 2, TEMP_POS_PRECISION);
             OutputUintToFloat(ref frame, slope, 6, TEMP_CORRECT_PRECISION);
             OutputUintToFloat(ref frame, intercept, 10, TEMP_CORRECT_PRECISION);
@@ -3628,19 +3628,19 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case SettingsType.CONFIG:
+                case SettingsType.Configuration:
                     StartConfigSettings();
                     break;
 
-                case SettingsType.LEVEL:
+                case SettingsType.Level:
                     StartLevelSettings();
                     break;
 
-                case SettingsType.SIGNAL:
+                case SettingsType.Signal:
                     StartSignalSettings();
                     break;
 
-                case SettingsType.TEMP:
+                case SettingsType.Temperature:
                     StartTempSettings();
                     break;
             }
@@ -3907,7 +3907,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x00;
                 frame[1] = 0x01;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.LEVEL);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Level);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -3933,7 +3933,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x00;
                 frame[1] = 0x02;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.LEVEL);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Level);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -3959,7 +3959,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x02;
                 frame[1] = 0x01;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.LEVEL);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Level);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -3985,7 +3985,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x02;
                 frame[1] = 0x02;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.LEVEL);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Level);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -4010,7 +4010,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x01;
                 frame[1] = 0x01;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.TEMP);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Temperature);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -4036,7 +4036,7 @@ namespace Protocol.Device
                 // Populate the frame
                 frame[0] = 0x01;
                 frame[1] = 0x02;
-                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.TEMP);
+                frame[2] = ConvertToUnits((byte)(dbArgs.value), SettingsType.Temperature);
                 OutputUintToFloat(ref frame, ((HartDeviceArgs)args).Value, 3, LEVEL_PRECISION);
 
                 status = WriteParameter(HartCommand.WRITE_DEV_VAR_TRIM_PT, ref frame, (HartDeviceArgs)args);
@@ -4268,7 +4268,7 @@ namespace Protocol.Device
             {
                 if (0 == frame[0])
                 { /* Product */
-                    args.Value = ConvertFromUnits(frame[1], SettingsType.LEVEL);
+                    args.Value = ConvertFromUnits(frame[1], SettingsType.Level);
                     status = DatabaseInsert(DataField.LEN_UNIT, args);
 
                     if (status)
@@ -4279,7 +4279,7 @@ namespace Protocol.Device
                 }
                 else if (2 == frame[0])
                 { /* Interface  */
-                    args.Value = ConvertFromUnits(frame[1], SettingsType.LEVEL);
+                    args.Value = ConvertFromUnits(frame[1], SettingsType.Level);
                     status = DatabaseInsert(DataField.LEN_UNIT, args);
 
                     if (status)
@@ -4290,7 +4290,7 @@ namespace Protocol.Device
                 }
                 else if (1 == frame[0])
                 { /* Temperature */
-                    args.Value = ConvertFromUnits(frame[1], SettingsType.TEMP);
+                    args.Value = ConvertFromUnits(frame[1], SettingsType.Temperature);
                     status = DatabaseInsert(DataField.TEMP_UNIT, args);
 
                     if (status)
@@ -4398,12 +4398,12 @@ namespace Protocol.Device
                 type = frame[0];
                 if (type == 0 || 2 == type)
                 {
-                    args.Value = ConvertFromUnits(frame[1], SettingsType.LEVEL);
+                    args.Value = ConvertFromUnits(frame[1], SettingsType.Level);
                     status = DatabaseInsert(DataField.LEN_UNIT, args);
                 }
                 else if (1 == type)
                 {
-                    args.Value = ConvertFromUnits(frame[1], SettingsType.TEMP);
+                    args.Value = ConvertFromUnits(frame[1], SettingsType.Temperature);
                     status = DatabaseInsert(DataField.TEMP_UNIT, args);
                 }
             }
@@ -4472,12 +4472,12 @@ namespace Protocol.Device
             if (ValidateFrame(args.Status, 10, frame) == true)
             {
                 args.Value = InputFloatToUint(ref frame, 2, 1000.0f);
-                status = DatabaseInsert(DataField.LOOP_MIN + frame[0], args);
+                status = DatabaseInsert(DataField.LOOP_1_LRV + frame[0], args);
 
                 if (status)
                 {
                     args.Value = InputFloatToUint(ref frame, 6, 1000.0f);
-                    status = DatabaseInsert(DataField.LOOP_MAX + frame[0], args);
+                    status = DatabaseInsert(DataField.LOOP_1_URV + frame[0], args);
                 }
             }
 
@@ -5090,7 +5090,7 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case SettingsType.LEVEL:
+                case SettingsType.Level:
                     {
                         if (units == (byte)'1')
                         {
@@ -5114,7 +5114,7 @@ namespace Protocol.Device
                         }
                         break;
                     }
-                case SettingsType.TEMP:
+                case SettingsType.Temperature:
                     {
                         if (units == (byte)' ')
                         {
@@ -5134,7 +5134,7 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case SettingsType.LEVEL:
+                case SettingsType.Level:
                     {
                         if (units == 0)
                         {
@@ -5158,7 +5158,7 @@ namespace Protocol.Device
                         }
                         break;
                     }
-                case SettingsType.TEMP:
+                case SettingsType.Temperature:
                     {
                         if (units == 0)
                         {

@@ -1920,7 +1920,7 @@ namespace Protocol.Device
                     {
                         curValue = args.Value;
                     }
-                    retVal = DatabaseInsert((DataField)((int)DataField.TEMP_VALUE_0 + idx++), args);
+                    retVal = DatabaseInsert((DataField)((int)DataField.TEMP_1 + idx++), args);
                 }
 
                 args.Value = curValue;
@@ -2336,7 +2336,7 @@ namespace Protocol.Device
                     {
                         curValue = args.Value;
                     }
-                    retVal = DatabaseInsert((DataField)((int)DataField.TEMP_POSITION_0 + idx++), args);
+                    retVal = DatabaseInsert((DataField)((int)DataField.TEMP_POS_1 + idx++), args);
                 }
 
 
@@ -2870,7 +2870,7 @@ namespace Protocol.Device
                         {
                             curValue = args.Value;
                         }
-                        curField = (DataField)((int)DataField.SLOPE_OFFSET_0 + slopeIdx++);
+                        curField = (DataField)((int)DataField.TEMP_INT_1 + slopeIdx++);
                     }
                     else
                     {
@@ -2879,7 +2879,7 @@ namespace Protocol.Device
                         {
                             curValue = args.Value;
                         }
-                        curField = (DataField)((int)DataField.CAP_OFFSET_0 + capIdx++);
+                        curField = (DataField)((int)DataField.TEMP_SLP_1 + capIdx++);
                     }
                     retVal = DatabaseInsert(curField, args);
                 }
@@ -3128,7 +3128,7 @@ namespace Protocol.Device
 
         private bool WriteTempPositionTransmitHandler(DDADeviceArgs args, byte index)
         {
-            bool retVal = WriteDoubleParameter((byte)DeviceAddress, (float)(index + 1), (float)((DDADeviceArgs)args).Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)((int)DataField.TEMP_POSITION_0 + index), (DDADeviceArgs)args);
+            bool retVal = WriteDoubleParameter((byte)DeviceAddress, (float)(index + 1), (float)((DDADeviceArgs)args).Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)((int)DataField.TEMP_POS_1 + index), (DDADeviceArgs)args);
 
             return retVal;
         }
@@ -3265,17 +3265,17 @@ namespace Protocol.Device
             uint value2 = ((DDADeviceArgs)args).Value;
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            dataBaseArgs.field = (DataField)((int)DataField.SLOPE_OFFSET_0 + index);
+            dataBaseArgs.field = (DataField)((int)DataField.TEMP_INT_1 + index);
 
             if (Data.Select(ref dataBaseArgs))
             {
                 value1 = dataBaseArgs.value;
 
-                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.CAP_OFFSET_0 + index), (DDADeviceArgs)args);
+                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_SLP_1 + index), (DDADeviceArgs)args);
                 if (retVal)
                 {
                     ((DDADeviceArgs)args).Value = value2;
-                    DatabaseInsert((DataField)((int)DataField.CAP_OFFSET_0 + index), (DDADeviceArgs)args);
+                    DatabaseInsert((DataField)((int)DataField.TEMP_SLP_1 + index), (DDADeviceArgs)args);
                 }
             }
             return retVal;
@@ -3413,17 +3413,17 @@ namespace Protocol.Device
             uint value2 = ((DDADeviceArgs)args).Value;
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            dataBaseArgs.field = (DataField)((int)DataField.CAP_OFFSET_0 + index);
+            dataBaseArgs.field = (DataField)((int)DataField.TEMP_SLP_1 + index);
 
             if (Data.Select(ref dataBaseArgs))
             {
                 value1 = dataBaseArgs.value;
 
-                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.SLOPE_OFFSET_0 + index), (DDADeviceArgs)args);
+                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_INT_1 + index), (DDADeviceArgs)args);
                 if (retVal)
                 {
                     ((DDADeviceArgs)args).Value = value2;
-                    DatabaseInsert((DataField)((int)DataField.SLOPE_OFFSET_0 + index), (DDADeviceArgs)args);
+                    DatabaseInsert((DataField)((int)DataField.TEMP_INT_1 + index), (DDADeviceArgs)args);
                 }
             }
 
@@ -3487,27 +3487,27 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case SettingsType.CONFIGURATION:
+                case SettingsType.Configuration:
 
                     StartConfigSettings();
                     break;
 
-                case SettingsType.LEVEL:
+                case SettingsType.Level:
 
                     StartLevelSettings();
                     break;
 
-                case SettingsType.SIGNAL:
+                case SettingsType.Signal:
 
                     StartSignalSettings();
                     break;
 
-                case SettingsType.TEMP:
+                case SettingsType.Temperature:
 
                     StartTempSettings();
                     break;
 
-                case SettingsType.VOLUME_BASIC:
+                case SettingsType.Volume:
 
                     StartVolumeSettings();
                     break;

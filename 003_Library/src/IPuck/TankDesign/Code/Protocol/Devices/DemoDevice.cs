@@ -1,6 +1,5 @@
 using Library.Enumeration;
 using Protocol.Device.Base;
-using Protocol.Device.Base.Queue.Reading;
 using Protocol.Enumerations;
 using System;
 
@@ -2801,23 +2800,23 @@ namespace Protocol.Device
         {
             switch (type)
             {
-                case Library.Enumeration.SettingsType.CONFIG:
+                case Library.Enumeration.SettingsType.Configuration:
                     StartConfigSettings();
                     break;
 
-                case Library.Enumeration.SettingsType.LVL:
+                case Library.Enumeration.SettingsType.Level:
                     StartLevelSettings();
                     break;
 
-                case Library.Enumeration.SettingsType.SIG:
+                case Library.Enumeration.SettingsType.Signal:
                     StartSignalSettings();
                     break;
 
-                case Library.Enumeration.SettingsType.TP:
+                case Library.Enumeration.SettingsType.Temperature:
                     StartTempSettings();
                     break;
 
-                case Library.Enumeration.SettingsType.VOL:
+                case Library.Enumeration.SettingsType.Volume:
                     StartVolumeSettings();
                     break;
             }
