@@ -1384,6 +1384,10 @@ namespace LP_FieldSetup
                    
                     adequate = ComDevice.EraseApplication(5000);
                 }
+                else
+                {
+                    adequate = true;
+                }
                 if (adequate)
                 {
                     view.SetBootFileSize(size);

@@ -36,7 +36,7 @@ namespace LP_FieldSetup
             SubControl3.Visibility = Visibility.Collapsed;
             SubControl4.Visibility = Visibility.Collapsed;
 
-            DialogBase.SetParent(ContentGrid);
+            DialogBase.SetParent(MainContent);
             DialogBase.HideDialog();
 
             // Set the animation for update button

@@ -57,7 +57,7 @@ namespace LP_FieldSetup
                 if (context.ReqFlashStart)
                 {
                     context.ReqFlashStart = false;
-                    Controller.ShowDialog(string.Empty, ModalDlgContent.Indeterminate);
+                    Controller.ShowDialog(string.Empty, ModalDlgContent.FlashStatus);
                     context.IsFlashing = true;
                     this.StartFlashing(context);
                 }
