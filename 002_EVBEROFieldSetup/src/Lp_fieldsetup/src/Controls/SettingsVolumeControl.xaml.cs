@@ -63,6 +63,8 @@ namespace LP_FieldSetup.Controls
             InitializeComponent();
             // Initialize input arrays
             InitializeArrays();
+            // Number of entries: the selected index is the count (0 to one per row)
+            NumEntries.ItemsSource = Enumerable.Range(0, PositionControls.Length + 1);
         }
 
         #region IDataControl Implementation
