@@ -95,8 +95,9 @@ namespace Tests
         {
             byte[] identity = { 254, 0x34, 0xEF, 5, 5, 1, 3, 0x08, 0, 0x12, 0x34, 0x56, 5, 3, 0, 0, 0, 0, 0, 0, 0, 0 };
             gauge.Data[0] = identity;
+            gauge.Address = 2;          // the check byte is an XOR: a sum would differ at address 2
             byte[] payload = new byte[0];
-            Assert.Equal(HartResponse.SUCCESS, hart.SendCommand0(ref payload, 1, 500));
+            Assert.Equal(HartResponse.SUCCESS, hart.SendCommand0(ref payload, 2, 500));
             Assert.Equal(identity, payload);
             uint uid = (uint)(payload[9] << 16 | payload[10] << 8 | payload[11]);
 

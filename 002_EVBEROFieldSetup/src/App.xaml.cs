@@ -18,6 +18,10 @@ namespace LP_FieldSetup
             Resources["HartAddressStrings"] = NumberStrings(0, 63, "Search");
             // index = number of averages - 5
             Resources["NumPosAvgsStrings"] = NumberStrings(5, 64);
+            // index = number of temperature sensors (up to the page's 16 rows)
+            Resources["NumTempsStrings"] = NumberStrings(0, 16);
+            // index = number of temperature averages - 2 (the HART frame carries it in a byte)
+            Resources["NumTempAvgsStrings"] = NumberStrings(2, 255);
 
             foreach (string arg in e.Args)
             {

@@ -39,7 +39,7 @@ namespace Protocol.Adapter
 
 			frame[6] = (byte)(0x80 + address);
 
-			frame[9] = (byte)(0x82 + address);
+			frame[9] = (byte)(0x82 ^ address);
 
 			ret = frame;
 
