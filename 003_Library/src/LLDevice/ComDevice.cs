@@ -33,28 +33,51 @@ namespace LLDevice
         private static Frequency Rate = Frequency.FREQ_1S_CYCLE;
         private static byte Magnets, Temperatures;
 
-        // one field of a struct: the interface calls that read and write it, and where the device stores it
+        // one field of a struct: the interface calls that read and write it on the current device, and where the device stores it
         private class Item
         {
-            public Type Of;
-            public string Read, Write, Field;
+            public Func<Func<object, bool>> Read, Write;
+            public string Field;
             public DataField Db;
             public float Scale;
         }
 
-        // Read<op>/Write<op> of interface I; op null: the field is filled by another item's read; write "": not written
-        private static Item It<I>(string op, DataField db, string field = null, float scale = 1, string write = null)
+        // a read and a write of interface I; read null: the field is filled by another item's read; write null: not written
+        private static Item It<I>(Func<I, Func<object, bool>> read, Func<I, Func<object, bool>> write, DataField db, string field, float scale = 1)
         {
             return new Item
             {
-                Of = typeof(I),
-                Read = (null == op) ? null : "Read" + op,
-                Write = write ?? ((null == op) ? null : "Write" + op),
-                Field = field ?? op,
+                Read = () => Op(read),
+                Write = () => Op(write),
+                Field = field,
                 Db = db,
                 Scale = scale
             };
         }
+
+        // the sensors' calls, sensor n at n - 1
+        private static readonly Func<ITemperature, Func<object, bool>>[]
+            ReadTemperature = { d => d.ReadTemperature1, d => d.ReadTemperature2, d => d.ReadTemperature3, d => d.ReadTemperature4, d => d.ReadTemperature5, d => d.ReadTemperature6,
+                d => d.ReadTemperature7, d => d.ReadTemperature8, d => d.ReadTemperature9, d => d.ReadTemperature10, d => d.ReadTemperature11,
+                d => d.ReadTemperature12, d => d.ReadTemperature13, d => d.ReadTemperature14, d => d.ReadTemperature15, d => d.ReadTemperature16 },
+            ReadPosition = { d => d.ReadTempPosition1, d => d.ReadTempPosition2, d => d.ReadTempPosition3, d => d.ReadTempPosition4, d => d.ReadTempPosition5, d => d.ReadTempPosition6,
+                d => d.ReadTempPosition7, d => d.ReadTempPosition8, d => d.ReadTempPosition9, d => d.ReadTempPosition10, d => d.ReadTempPosition11,
+                d => d.ReadTempPosition12, d => d.ReadTempPosition13, d => d.ReadTempPosition14, d => d.ReadTempPosition15, d => d.ReadTempPosition16 },
+            WritePosition = { d => d.WriteTempPosition1, d => d.WriteTempPosition2, d => d.WriteTempPosition3, d => d.WriteTempPosition4, d => d.WriteTempPosition5, d => d.WriteTempPosition6,
+                d => d.WriteTempPosition7, d => d.WriteTempPosition8, d => d.WriteTempPosition9, d => d.WriteTempPosition10, d => d.WriteTempPosition11,
+                d => d.WriteTempPosition12, d => d.WriteTempPosition13, d => d.WriteTempPosition14, d => d.WriteTempPosition15, d => d.WriteTempPosition16 },
+            ReadSlope = { d => d.ReadTempSlope1, d => d.ReadTempSlope2, d => d.ReadTempSlope3, d => d.ReadTempSlope4, d => d.ReadTempSlope5, d => d.ReadTempSlope6,
+                d => d.ReadTempSlope7, d => d.ReadTempSlope8, d => d.ReadTempSlope9, d => d.ReadTempSlope10, d => d.ReadTempSlope11,
+                d => d.ReadTempSlope12, d => d.ReadTempSlope13, d => d.ReadTempSlope14, d => d.ReadTempSlope15, d => d.ReadTempSlope16 },
+            WriteSlope = { d => d.WriteTempSlope1, d => d.WriteTempSlope2, d => d.WriteTempSlope3, d => d.WriteTempSlope4, d => d.WriteTempSlope5, d => d.WriteTempSlope6,
+                d => d.WriteTempSlope7, d => d.WriteTempSlope8, d => d.WriteTempSlope9, d => d.WriteTempSlope10, d => d.WriteTempSlope11,
+                d => d.WriteTempSlope12, d => d.WriteTempSlope13, d => d.WriteTempSlope14, d => d.WriteTempSlope15, d => d.WriteTempSlope16 },
+            ReadIntercept = { d => d.ReadTempIntercept1, d => d.ReadTempIntercept2, d => d.ReadTempIntercept3, d => d.ReadTempIntercept4, d => d.ReadTempIntercept5, d => d.ReadTempIntercept6,
+                d => d.ReadTempIntercept7, d => d.ReadTempIntercept8, d => d.ReadTempIntercept9, d => d.ReadTempIntercept10, d => d.ReadTempIntercept11,
+                d => d.ReadTempIntercept12, d => d.ReadTempIntercept13, d => d.ReadTempIntercept14, d => d.ReadTempIntercept15, d => d.ReadTempIntercept16 },
+            WriteIntercept = { d => d.WriteTempIntercept1, d => d.WriteTempIntercept2, d => d.WriteTempIntercept3, d => d.WriteTempIntercept4, d => d.WriteTempIntercept5, d => d.WriteTempIntercept6,
+                d => d.WriteTempIntercept7, d => d.WriteTempIntercept8, d => d.WriteTempIntercept9, d => d.WriteTempIntercept10, d => d.WriteTempIntercept11,
+                d => d.WriteTempIntercept12, d => d.WriteTempIntercept13, d => d.WriteTempIntercept14, d => d.WriteTempIntercept15, d => d.WriteTempIntercept16 };
 
         #region Device
         public static bool Initialize(DeviceProtocol protocol, string port, int address)
@@ -190,44 +213,52 @@ namespace LLDevice
         // the read that every device answers comes last (see Transact)
         private static Item[] PositionItems()
         {
-            return new[] { It<IPosition>("Roof", DataField.ROOF, scale: LevelScale), It<IPosition>("Interface", DataField.INTERFACE, scale: LevelScale),
-                It<IPosition>("LengthUnits", DataField.LEN_UNIT, "Units"), It<IPosition>("Product", DataField.PRODUCT, scale: LevelScale) };
+            return new[] { It<IPosition>(d => d.ReadRoof, null, DataField.ROOF, nameof(PositionData.Roof), LevelScale),
+                It<IPosition>(d => d.ReadInterface, null, DataField.INTERFACE, nameof(PositionData.Interface), LevelScale),
+                It<IPosition>(d => d.ReadLengthUnits, d => d.WriteLengthUnits, DataField.LEN_UNIT, nameof(PositionData.Units)),
+                It<IPosition>(d => d.ReadProduct, null, DataField.PRODUCT, nameof(PositionData.Product), LevelScale) };
         }
 
         private static Item[] TemperatureCount()
         {
-            return new[] { It<ITemperature>("TemperatureUnits", DataField.TEMP_UNIT, "Units"), It<ITemperature>("NumberSensors", DataField.NUM_TEMPS, "Number") };
+            return new[] { It<ITemperature>(d => d.ReadTemperatureUnits, d => d.WriteTemperatureUnits, DataField.TEMP_UNIT, nameof(TemperatureData.Units)),
+                It<ITemperature>(d => d.ReadNumberSensors, d => d.WriteNumberSensors, DataField.NUM_TEMPS, nameof(TemperatureData.Number)) };
         }
 
         // the sensors up to number, and the average
         private static IEnumerable<Item> TemperatureItems(uint number)
         {
-            return Numbered(number, n => new[] { It<ITemperature>("Temperature" + n, DataField.TEMP_1 + (n - 1), scale: TempScale) })
-                .Concat(new[] { It<ITemperature>("TemperatureAverage", DataField.TEMP_AVG, "Average", TempScale) });
+            return Numbered(number, n => new[] { It(ReadTemperature[n - 1], null, DataField.TEMP_1 + (n - 1), "Temperature" + n, TempScale) })
+                .Concat(new[] { It<ITemperature>(d => d.ReadTemperatureAverage, null, DataField.TEMP_AVG, nameof(TemperatureData.Average), TempScale) });
         }
 
         private static Item[] VolumeItems()
         {
-            return new[] { It<IVolume>("GOVI", DataField.GOVI), It<IVolume>("GOVT", DataField.GOVT), It<IVolume>("GOVU", DataField.GOVU),
-                It<IVolume>("NSVP", DataField.NSVP), It<IVolume>("Mass", DataField.MASS), It<IVolume>("VolumeUnits", DataField.VOL_UNIT),
-                It<IVolume>("MassUnits", DataField.MASS_UNIT), It<IVolume>("GOVP", DataField.GOVP) };
+            return new[] { It<IVolume>(d => d.ReadGOVI, null, DataField.GOVI, nameof(VolumeData.GOVI)), It<IVolume>(d => d.ReadGOVT, null, DataField.GOVT, nameof(VolumeData.GOVT)),
+                It<IVolume>(d => d.ReadGOVU, null, DataField.GOVU, nameof(VolumeData.GOVU)), It<IVolume>(d => d.ReadNSVP, null, DataField.NSVP, nameof(VolumeData.NSVP)),
+                It<IVolume>(d => d.ReadMass, null, DataField.MASS, nameof(VolumeData.Mass)),
+                It<IVolume>(d => d.ReadVolumeUnits, d => d.WriteVolumeUnits, DataField.VOL_UNIT, nameof(VolumeData.VolumeUnits)),
+                It<IVolume>(d => d.ReadMassUnits, d => d.WriteMassUnits, DataField.MASS_UNIT, nameof(VolumeData.MassUnits)),
+                It<IVolume>(d => d.ReadGOVP, null, DataField.GOVP, nameof(VolumeData.GOVP)) };
         }
 
         // the loop reads store the current in LOOP_n_LRV and the percent of range in LOOP_n_URV
         private static Item[] CurrentItems()
         {
-            return new[] { It<ICurrent>("Loop1", DataField.LOOP_1_LRV, "LoopCurrent1", AnalogScale), It<ICurrent>(null, DataField.LOOP_1_URV, "LoopPercent1", AnalogScale),
-                It<ICurrent>("Loop2", DataField.LOOP_2_LRV, "LoopCurrent2", AnalogScale), It<ICurrent>(null, DataField.LOOP_2_URV, "LoopPercent2", AnalogScale) };
+            return new[] { It<ICurrent>(d => d.ReadLoop1, null, DataField.LOOP_1_LRV, nameof(CurrentData.LoopCurrent1), AnalogScale),
+                It<ICurrent>(null, null, DataField.LOOP_1_URV, nameof(CurrentData.LoopPercent1), AnalogScale),
+                It<ICurrent>(d => d.ReadLoop2, null, DataField.LOOP_2_LRV, nameof(CurrentData.LoopCurrent2), AnalogScale),
+                It<ICurrent>(null, null, DataField.LOOP_2_URV, nameof(CurrentData.LoopPercent2), AnalogScale) };
         }
 
         private static Item[] FaultItems()
         {
-            return new[] { It<IFault>("Faults", DataField.FAULTS, "Flags") };
+            return new[] { It<IFault>(d => d.ReadFaults, null, DataField.FAULTS, nameof(FaultData.Flags)) };
         }
 
         private static Item[] AlarmItems()
         {
-            return new[] { It<IAlarm>("Alarms", DataField.ALARMS, "Flags") };
+            return new[] { It<IAlarm>(d => d.ReadAlarms, null, DataField.ALARMS, nameof(AlarmData.Flags)) };
         }
         #endregion
 
@@ -246,9 +277,9 @@ namespace LLDevice
             bool ok = Write(data, ConfigurationItems());
             if (Get(DataField.BAUD_RATE, out baud) && baud != data.Baud)
             {
-                ok &= Put(Op(typeof(IBaud), "WriteBaudRate"), data.Baud);
+                ok &= Put(Op<IBaud>(d => d.WriteBaudRate), data.Baud);
             }
-            if (Address != data.Address && (ok &= Put(Op(typeof(IConfiguration), "WriteAddress"), data.Address)))
+            if (Address != data.Address && (ok &= Put(Op<IConfiguration>(d => d.WriteAddress), data.Address)))
             {
                 SetAddress((int)data.Address);
             }
@@ -257,8 +288,10 @@ namespace LLDevice
 
         private static Item[] ConfigurationItems()
         {
-            return new[] { It<IConfiguration>("SWRevision", DataField.SW_REVISION, scale: RevisionScale, write: ""), It<IConfiguration>("SerialNumber", DataField.SERIAL_NUM),
-                It<IBaud>(null, DataField.BAUD_RATE, "Baud"), It<IConfiguration>("Configuration", DataField.CONFIGURATION) };
+            return new[] { It<IConfiguration>(d => d.ReadSWRevision, null, DataField.SW_REVISION, nameof(ConfigurationData.SWRevision), RevisionScale),
+                It<IConfiguration>(d => d.ReadSerialNumber, d => d.WriteSerialNumber, DataField.SERIAL_NUM, nameof(ConfigurationData.SerialNumber)),
+                It<IBaud>(null, null, DataField.BAUD_RATE, nameof(ConfigurationData.Baud)),
+                It<IConfiguration>(d => d.ReadConfiguration, d => d.WriteConfiguration, DataField.CONFIGURATION, nameof(ConfigurationData.Configuration)) };
         }
 
         public static bool ReadLevelData(ref LevelData data)
@@ -276,24 +309,31 @@ namespace LLDevice
 
         private static readonly Dictionary<string, uint> OffsetBits = new Dictionary<string, uint>
         {
-            { "Level1Offset", 0x01 }, { "Level2Offset", 0x02 }, { "Level3Offset", 0x04 },
-            { "RoofCalibration", 0x11 }, { "ProductCalibration", 0x12 }, { "InterfaceCalibration", 0x14 }
+            { nameof(LevelData.Level1Offset), 0x01 }, { nameof(LevelData.Level2Offset), 0x02 }, { nameof(LevelData.Level3Offset), 0x04 },
+            { nameof(LevelData.RoofCalibration), 0x11 }, { nameof(LevelData.ProductCalibration), 0x12 }, { nameof(LevelData.InterfaceCalibration), 0x14 }
         };
 
         private static Item[] LevelItems()
         {
             return new[] {
-                It<IAlarm>("ProductHigh", DataField.PRODUCT_HIGH, "ProductHighAlarm", AlarmScale), It<IAlarm>("ProductLow", DataField.PRODUCT_LOW, "ProductLowAlarm", AlarmScale),
-                It<IAlarm>("InterfaceHigh", DataField.INTERFACE_HIGH, "InterfaceHighAlarm", AlarmScale), It<IAlarm>("InterfaceLow", DataField.INTERFACE_LOW, "InterfaceLowAlarm", AlarmScale),
-                It<IAlarm>("RoofHigh", DataField.ROOF_HIGH, "RoofHighAlarm", AlarmScale), It<IAlarm>("RoofLow", DataField.ROOF_LOW, "RoofLowAlarm", AlarmScale),
-                It<IAlarm>(null, DataField.ALARM_UNITS, "AlarmUnits"),
-                It<IConfiguration>("PositionDelta0", DataField.POS_DELTA_0, "Level1Delta", DeltaScale), It<IConfiguration>("PositionDelta1", DataField.POS_DELTA_1, "Level2Delta", DeltaScale),
-                It<IConfiguration>("PositionDelta2", DataField.POS_DELTA_2, "Level3Delta", DeltaScale),
-                It<IConfiguration>("Offset0", DataField.OFFSET_0, "Level1Offset", LevelScale), It<IConfiguration>("Offset1", DataField.OFFSET_1, "Level2Offset", LevelScale),
-                It<IConfiguration>("Offset2", DataField.OFFSET_2, "Level3Offset", LevelScale),
-                It<IConfiguration>("ProductCalibration", DataField.PRODUCT_CAL, scale: LevelScale), It<IConfiguration>("InterfaceCalibration", DataField.INTERFACE_CAL, scale: LevelScale),
-                It<IConfiguration>("RoofCalibration", DataField.ROOF_CAL, scale: LevelScale),
-                It<IConfiguration>("NumberReadings", DataField.NUM_READINGS, "Averages"), It<IPosition>("LengthUnits", DataField.LEN_UNIT, "Units") };
+                It<IAlarm>(d => d.ReadProductHigh, d => d.WriteProductHigh, DataField.PRODUCT_HIGH, nameof(LevelData.ProductHighAlarm), AlarmScale),
+                It<IAlarm>(d => d.ReadProductLow, d => d.WriteProductLow, DataField.PRODUCT_LOW, nameof(LevelData.ProductLowAlarm), AlarmScale),
+                It<IAlarm>(d => d.ReadInterfaceHigh, d => d.WriteInterfaceHigh, DataField.INTERFACE_HIGH, nameof(LevelData.InterfaceHighAlarm), AlarmScale),
+                It<IAlarm>(d => d.ReadInterfaceLow, d => d.WriteInterfaceLow, DataField.INTERFACE_LOW, nameof(LevelData.InterfaceLowAlarm), AlarmScale),
+                It<IAlarm>(d => d.ReadRoofHigh, d => d.WriteRoofHigh, DataField.ROOF_HIGH, nameof(LevelData.RoofHighAlarm), AlarmScale),
+                It<IAlarm>(d => d.ReadRoofLow, d => d.WriteRoofLow, DataField.ROOF_LOW, nameof(LevelData.RoofLowAlarm), AlarmScale),
+                It<IAlarm>(null, null, DataField.ALARM_UNITS, nameof(LevelData.AlarmUnits)),
+                It<IConfiguration>(d => d.ReadPositionDelta0, d => d.WritePositionDelta0, DataField.POS_DELTA_0, nameof(LevelData.Level1Delta), DeltaScale),
+                It<IConfiguration>(d => d.ReadPositionDelta1, d => d.WritePositionDelta1, DataField.POS_DELTA_1, nameof(LevelData.Level2Delta), DeltaScale),
+                It<IConfiguration>(d => d.ReadPositionDelta2, d => d.WritePositionDelta2, DataField.POS_DELTA_2, nameof(LevelData.Level3Delta), DeltaScale),
+                It<IConfiguration>(d => d.ReadOffset0, d => d.WriteOffset0, DataField.OFFSET_0, nameof(LevelData.Level1Offset), LevelScale),
+                It<IConfiguration>(d => d.ReadOffset1, d => d.WriteOffset1, DataField.OFFSET_1, nameof(LevelData.Level2Offset), LevelScale),
+                It<IConfiguration>(d => d.ReadOffset2, d => d.WriteOffset2, DataField.OFFSET_2, nameof(LevelData.Level3Offset), LevelScale),
+                It<IConfiguration>(null, d => d.WriteProductCalibration, DataField.PRODUCT_CAL, nameof(LevelData.ProductCalibration), LevelScale),
+                It<IConfiguration>(null, d => d.WriteInterfaceCalibration, DataField.INTERFACE_CAL, nameof(LevelData.InterfaceCalibration), LevelScale),
+                It<IConfiguration>(null, d => d.WriteRoofCalibration, DataField.ROOF_CAL, nameof(LevelData.RoofCalibration), LevelScale),
+                It<IConfiguration>(d => d.ReadNumberReadings, d => d.WriteNumberReadings, DataField.NUM_READINGS, nameof(LevelData.Averages)),
+                It<IPosition>(d => d.ReadLengthUnits, d => d.WriteLengthUnits, DataField.LEN_UNIT, nameof(LevelData.Units)) };
         }
 
         public static bool ReadSignalData(ref SignalData data)
@@ -308,10 +348,14 @@ namespace LLDevice
 
         private static Item[] SignalItems()
         {
-            return new[] { It<IConfiguration>("Gradient", DataField.GRADIENT, scale: GradientScale), It<IConfiguration>("MinTrigger", DataField.MIN_TRIG),
-                It<IConfiguration>("SaraBlanking", DataField.SARA_BLANKING), It<IConfiguration>("MagnetBlanking", DataField.MAG_BLANKING),
-                It<IConfiguration>("BlankingReference", DataField.BLANKING_REF, "ReferenceMagnet"), It<IConfiguration>("ThresholdDelta", DataField.THRESH_DELTA),
-                It<IConfiguration>("ThresholdPercentage", DataField.THRESH_PERCENT, "TriggerPercent"), It<IConfiguration>("Gain", DataField.SIGNAL_GAIN) };
+            return new[] { It<IConfiguration>(d => d.ReadGradient, d => d.WriteGradient, DataField.GRADIENT, nameof(SignalData.Gradient), GradientScale),
+                It<IConfiguration>(d => d.ReadMinTrigger, d => d.WriteMinTrigger, DataField.MIN_TRIG, nameof(SignalData.MinTrigger)),
+                It<IConfiguration>(d => d.ReadSaraBlanking, d => d.WriteSaraBlanking, DataField.SARA_BLANKING, nameof(SignalData.SaraBlanking)),
+                It<IConfiguration>(d => d.ReadMagnetBlanking, d => d.WriteMagnetBlanking, DataField.MAG_BLANKING, nameof(SignalData.MagnetBlanking)),
+                It<IConfiguration>(d => d.ReadBlankingReference, d => d.WriteBlankingReference, DataField.BLANKING_REF, nameof(SignalData.ReferenceMagnet)),
+                It<IConfiguration>(d => d.ReadThresholdDelta, d => d.WriteThresholdDelta, DataField.THRESH_DELTA, nameof(SignalData.ThresholdDelta)),
+                It<IConfiguration>(d => d.ReadThresholdPercentage, d => d.WriteThresholdPercentage, DataField.THRESH_PERCENT, nameof(SignalData.TriggerPercent)),
+                It<IConfiguration>(d => d.ReadGain, d => d.WriteGain, DataField.SIGNAL_GAIN, nameof(SignalData.Gain)) };
         }
 
         public static bool ReadTempSettingsData(ref TempSettingsData data)
@@ -327,18 +371,20 @@ namespace LLDevice
 
         private static Item[] TempSettingsHeader()
         {
-            return new[] { It<ITemperature>("TemperatureUnits", DataField.TEMP_UNIT, "Units"), It<ITemperature>("NumberTempAvgs", DataField.NUM_TEMP_AVGS, "NumberAverages"),
-                    It<IAlarm>("TemperatureHigh", DataField.TEMP_HIGH, "AvgTempHighAlarm", AlarmScale), It<IAlarm>("TemperatureLow", DataField.TEMP_LOW, "AvgTempLowAlarm", AlarmScale),
-                It<ITemperature>("NumberSensors", DataField.NUM_TEMPS, "Number") };
+            return new[] { It<ITemperature>(d => d.ReadTemperatureUnits, d => d.WriteTemperatureUnits, DataField.TEMP_UNIT, nameof(TempSettingsData.Units)),
+                It<ITemperature>(d => d.ReadNumberTempAvgs, d => d.WriteNumberTempAvgs, DataField.NUM_TEMP_AVGS, nameof(TempSettingsData.NumberAverages)),
+                    It<IAlarm>(d => d.ReadTemperatureHigh, d => d.WriteTemperatureHigh, DataField.TEMP_HIGH, nameof(TempSettingsData.AvgTempHighAlarm), AlarmScale),
+                    It<IAlarm>(d => d.ReadTemperatureLow, d => d.WriteTemperatureLow, DataField.TEMP_LOW, nameof(TempSettingsData.AvgTempLowAlarm), AlarmScale),
+                It<ITemperature>(d => d.ReadNumberSensors, d => d.WriteNumberSensors, DataField.NUM_TEMPS, nameof(TempSettingsData.Number)) };
         }
 
         // each sensor's position, slope and intercept up to number
         private static IEnumerable<Item> TempSettingsItems(uint number)
         {
             return Numbered(number, n => new[] {
-                It<ITemperature>("TempPosition" + n, DataField.TEMP_POS_1 + (n - 1), "Position" + n, TempPositionScale),
-                It<ITemperature>("TempSlope" + n, DataField.TEMP_SLP_1 + (n - 1), "Slope" + n, TempCorrectScale),
-                It<ITemperature>("TempIntercept" + n, DataField.TEMP_INT_1 + (n - 1), "Intercept" + n, TempCorrectScale) });
+                It(ReadPosition[n - 1], WritePosition[n - 1], DataField.TEMP_POS_1 + (n - 1), "Position" + n, TempPositionScale),
+                It(ReadSlope[n - 1], WriteSlope[n - 1], DataField.TEMP_SLP_1 + (n - 1), "Slope" + n, TempCorrectScale),
+                It(ReadIntercept[n - 1], WriteIntercept[n - 1], DataField.TEMP_INT_1 + (n - 1), "Intercept" + n, TempCorrectScale) });
         }
 
         public static bool ReadVolumeConfigData(ref VolumeConfigData data)
@@ -353,18 +399,25 @@ namespace LLDevice
 
         private static Item[] VolumeConfigItems()
         {
-            return new[] { It<IVolume>("VolumeUnits", DataField.VOL_UNIT), It<IVolume>("DensityUnits", DataField.DEN_UNIT), It<IVolume>("MassUnits", DataField.MASS_UNIT),
-                It<IVolume>("TempCorrectionMethod", DataField.CORRECT_METH, "CorrectMethod"), It<IVolume>("APIGravity", DataField.API_GRAVITY, scale: 100),
-                It<IVolume>("WorkingCapacity", DataField.WORKING_CAP), It<IVolume>("TEC", DataField.TEC, scale: 1e7f), It<IVolume>("Density", DataField.DENSITY, scale: 100),
-                It<IVolume>("ReferenceTemp", DataField.REF_TEMP, scale: 10), It<IVolume>("SphereRadius", DataField.SPHERE_RADIUS, scale: 10),
-                It<IVolume>("SphereOffset", DataField.SPHERE_OFFSET, scale: 10), It<IVolume>("CalcMode", DataField.CALC_MODE) };
+            return new[] { It<IVolume>(d => d.ReadVolumeUnits, d => d.WriteVolumeUnits, DataField.VOL_UNIT, nameof(VolumeConfigData.VolumeUnits)),
+                It<IVolume>(d => d.ReadDensityUnits, d => d.WriteDensityUnits, DataField.DEN_UNIT, nameof(VolumeConfigData.DensityUnits)),
+                It<IVolume>(d => d.ReadMassUnits, d => d.WriteMassUnits, DataField.MASS_UNIT, nameof(VolumeConfigData.MassUnits)),
+                It<IVolume>(d => d.ReadTempCorrectionMethod, d => d.WriteTempCorrectionMethod, DataField.CORRECT_METH, nameof(VolumeConfigData.CorrectMethod)),
+                It<IVolume>(d => d.ReadAPIGravity, d => d.WriteAPIGravity, DataField.API_GRAVITY, nameof(VolumeConfigData.APIGravity), 100),
+                It<IVolume>(d => d.ReadWorkingCapacity, d => d.WriteWorkingCapacity, DataField.WORKING_CAP, nameof(VolumeConfigData.WorkingCapacity)),
+                It<IVolume>(d => d.ReadTEC, d => d.WriteTEC, DataField.TEC, nameof(VolumeConfigData.TEC), 1e7f),
+                It<IVolume>(d => d.ReadDensity, d => d.WriteDensity, DataField.DENSITY, nameof(VolumeConfigData.Density), 100),
+                It<IVolume>(d => d.ReadReferenceTemp, d => d.WriteReferenceTemp, DataField.REF_TEMP, nameof(VolumeConfigData.ReferenceTemp), 10),
+                It<IVolume>(d => d.ReadSphereRadius, d => d.WriteSphereRadius, DataField.SPHERE_RADIUS, nameof(VolumeConfigData.SphereRadius), 10),
+                It<IVolume>(d => d.ReadSphereOffset, d => d.WriteSphereOffset, DataField.SPHERE_OFFSET, nameof(VolumeConfigData.SphereOffset), 10),
+                It<IVolume>(d => d.ReadCalcMode, d => d.WriteCalcMode, DataField.CALC_MODE, nameof(VolumeConfigData.CalcMode)) };
         }
 
         public static unsafe bool ReadVolumeStrappingTableData(ref VolumeStrappingTableData data)
         {
             uint value;
             IVolume volume = Device as IVolume;
-            bool ok = Read(ref data, new[] { It<IVolume>("NumStrapEntries", DataField.NUM_STRAP_ENTRIES, "Number") });
+            bool ok = Read(ref data, new[] { It<IVolume>(d => d.ReadNumStrapEntries, d => d.WriteNumStrapEntries, DataField.NUM_STRAP_ENTRIES, nameof(VolumeStrappingTableData.Number)) });
             int number = (int)Math.Min(data.Number, VolumeStrappingTableData.MaxEntries);
             if (null != volume && 0 < number)
             {
@@ -386,8 +439,8 @@ namespace LLDevice
         // the number of entries, and the entries when WriteTable is set
         public static unsafe bool WriteVolumeStrappingTableData(ref VolumeStrappingTableData data)
         {
-            Func<object, bool> writePosition = Op(typeof(IVolume), "WriteStrapPosition"), writeVolume = Op(typeof(IVolume), "WriteStrapVolume");
-            bool ok = Put(Op(typeof(IVolume), "WriteNumStrapEntries"), data.Number);
+            Func<object, bool> writePosition = Op<IVolume>(d => d.WriteStrapPosition), writeVolume = Op<IVolume>(d => d.WriteStrapVolume);
+            bool ok = Put(Op<IVolume>(d => d.WriteNumStrapEntries), data.Number);
             if (0 != data.WriteTable)
             {
                 fixed (double* position = data.Position, entryVolume = data.Volume)
@@ -410,42 +463,45 @@ namespace LLDevice
         public static bool WriteCurrentConfigData(ref CurrentConfigData data)
         {
             bool ok = Write(data, CurrentConfigItems());
-            return Put(Op(typeof(ICurrent), "WriteDVAssignments"), (data.PrimaryVariable << 24) | (data.SecondaryVariable << 16) | (data.TertiaryVariable << 8)) & ok;
+            return Put(Op<ICurrent>(d => d.WriteDVAssignments), (data.PrimaryVariable << 24) | (data.SecondaryVariable << 16) | (data.TertiaryVariable << 8)) & ok;
         }
 
         private static Item[] CurrentConfigItems()
         {
             return new[] {
-                It<ICurrent>("DVAssignments", DataField.PV_ASSIGNMENT, "PrimaryVariable", write: ""), It<ICurrent>(null, DataField.SV_ASSIGNMENT, "SecondaryVariable"),
-                It<ICurrent>(null, DataField.TV_ASSIGNMENT, "TertiaryVariable"),
-                It<ICurrent>("ProductTrimPoints", DataField.PRODUCT_ZERO, "ProductZero", LevelScale, "WriteProductZero"),
-                It<ICurrent>(null, DataField.PRODUCT_SPAN, "ProductSpan", LevelScale, "WriteProductSpan"),
-                It<ICurrent>("InterfaceTrimPoints", DataField.INTERFACE_ZERO, "InterfaceZero", LevelScale, "WriteInterfaceZero"),
-                It<ICurrent>(null, DataField.INTERFACE_SPAN, "InterfaceSpan", LevelScale, "WriteInterfaceSpan"),
-                It<ICurrent>("TemperatureTrimPoints", DataField.TEMP_ZERO, "TemperatureZero", LevelScale, "WriteTemperatureZero"),
-                It<ICurrent>(null, DataField.TEMP_SPAN, "TemperatureSpan", LevelScale, "WriteTemperatureSpan"),
-                It<ICurrent>("ProductDamping", DataField.PRODUCT_DAMPING, scale: DampingScale), It<ICurrent>("InterfaceDamping", DataField.INTERFACE_DAMPING, scale: DampingScale),
-                It<ICurrent>("TemperatureDamping", DataField.TEMP_DAMPING, scale: DampingScale),
-                It<ITemperature>("TemperatureUnits", DataField.TEMP_UNIT, "TemperatureUnits", write: ""), It<IPosition>(null, DataField.LEN_UNIT, "InterfaceUnits"),
-                It<IPosition>("LengthUnits", DataField.LEN_UNIT, "ProductUnits", write: "") };
+                It<ICurrent>(d => d.ReadDVAssignments, null, DataField.PV_ASSIGNMENT, nameof(CurrentConfigData.PrimaryVariable)),
+                It<ICurrent>(null, null, DataField.SV_ASSIGNMENT, nameof(CurrentConfigData.SecondaryVariable)),
+                It<ICurrent>(null, null, DataField.TV_ASSIGNMENT, nameof(CurrentConfigData.TertiaryVariable)),
+                It<ICurrent>(d => d.ReadProductTrimPoints, d => d.WriteProductZero, DataField.PRODUCT_ZERO, nameof(CurrentConfigData.ProductZero), LevelScale),
+                It<ICurrent>(null, d => d.WriteProductSpan, DataField.PRODUCT_SPAN, nameof(CurrentConfigData.ProductSpan), LevelScale),
+                It<ICurrent>(d => d.ReadInterfaceTrimPoints, d => d.WriteInterfaceZero, DataField.INTERFACE_ZERO, nameof(CurrentConfigData.InterfaceZero), LevelScale),
+                It<ICurrent>(null, d => d.WriteInterfaceSpan, DataField.INTERFACE_SPAN, nameof(CurrentConfigData.InterfaceSpan), LevelScale),
+                It<ICurrent>(d => d.ReadTemperatureTrimPoints, d => d.WriteTemperatureZero, DataField.TEMP_ZERO, nameof(CurrentConfigData.TemperatureZero), LevelScale),
+                It<ICurrent>(null, d => d.WriteTemperatureSpan, DataField.TEMP_SPAN, nameof(CurrentConfigData.TemperatureSpan), LevelScale),
+                It<ICurrent>(d => d.ReadProductDamping, d => d.WriteProductDamping, DataField.PRODUCT_DAMPING, nameof(CurrentConfigData.ProductDamping), DampingScale),
+                It<ICurrent>(d => d.ReadInterfaceDamping, d => d.WriteInterfaceDamping, DataField.INTERFACE_DAMPING, nameof(CurrentConfigData.InterfaceDamping), DampingScale),
+                It<ICurrent>(d => d.ReadTemperatureDamping, d => d.WriteTemperatureDamping, DataField.TEMP_DAMPING, nameof(CurrentConfigData.TemperatureDamping), DampingScale),
+                It<ITemperature>(d => d.ReadTemperatureUnits, null, DataField.TEMP_UNIT, nameof(CurrentConfigData.TemperatureUnits)),
+                It<IPosition>(null, null, DataField.LEN_UNIT, nameof(CurrentConfigData.InterfaceUnits)),
+                It<IPosition>(d => d.ReadLengthUnits, null, DataField.LEN_UNIT, nameof(CurrentConfigData.ProductUnits)) };
         }
         #endregion
 
         #region Memory and boot loader
-        public static bool WriteGaugeType(ref float value, int timeout) { return Memory("WriteGaugeType", ref value, timeout); }
+        public static bool WriteGaugeType(ref float value, int timeout) { return Memory(d => d.WriteGaugeType, ref value, timeout); }
 
-        public static bool WriteDefault(ref float value, int timeout) { return Memory("WriteDefault", ref value, timeout); }
+        public static bool WriteDefault(ref float value, int timeout) { return Memory(d => d.WriteDefault, ref value, timeout); }
 
-        public static bool WriteBackup(ref float value, int timeout) { return Memory("WriteBackup", ref value, timeout); }
+        public static bool WriteBackup(ref float value, int timeout) { return Memory(d => d.WriteBackup, ref value, timeout); }
 
-        public static bool WriteRestore(ref float value, int timeout) { return Memory("WriteRestore", ref value, timeout); }
+        public static bool WriteRestore(ref float value, int timeout) { return Memory(d => d.WriteRestore, ref value, timeout); }
 
-        public static bool WriteCRC(ref float value, int timeout) { return Memory("WriteCRC", ref value, timeout); }
+        public static bool WriteCRC(ref float value, int timeout) { return Memory(d => d.WriteCRC, ref value, timeout); }
 
-        public static bool WriteReboot(ref float value, int timeout) { return Memory("WriteReboot", ref value, timeout); }
+        public static bool WriteReboot(ref float value, int timeout) { return Memory(d => d.WriteReboot, ref value, timeout); }
 
         // value: written, then what the device answered
-        private static bool Memory(string name, ref float value, int timeout)
+        private static bool Memory(Func<IMemory, Func<object, bool>> call, ref float value, int timeout)
         {
             BaseDeviceArgs args = Device?.GetArgs();
             if (null == args)
@@ -453,28 +509,28 @@ namespace LLDevice
                 return false;
             }
             args.Value = (uint)value;
-            bool ok = Run(Op(typeof(IMemory), name), args, timeout) && DataStatus.InValid != args.CommandStatus;
+            bool ok = Run(Op(call), args, timeout) && DataStatus.InValid != args.CommandStatus;
             value = args.Value;
             return ok;
         }
 
         public static bool WritePassword(uint password, int timeout)
         {
-            return Boot("WritePassword", a => a.BootPassword = password, timeout);
+            return Boot(d => d.WritePassword, a => a.BootPassword = password, timeout);
         }
 
         public static bool EraseApplication(int timeout)
         {
-            return Boot("EraseApplication", a => { }, timeout);
+            return Boot(d => d.EraseApplication, a => { }, timeout);
         }
 
         public static bool WriteData(uint address, ref byte[] data, uint length, int timeout)
         {
             byte[] bytes = data.Take((int)length).ToArray();
-            return Boot("WriteData", a => { a.FlashAddress = address; a.WriteData = bytes; }, timeout);
+            return Boot(d => d.WriteData, a => { a.FlashAddress = address; a.WriteData = bytes; }, timeout);
         }
 
-        private static bool Boot(string name, Action<BootDeviceArgs> set, int timeout)
+        private static bool Boot(Func<IBoot, Func<object, bool>> call, Action<BootDeviceArgs> set, int timeout)
         {
             BootDeviceArgs args = Device?.GetArgs() as BootDeviceArgs;
             if (null == args)
@@ -482,17 +538,15 @@ namespace LLDevice
                 return false;
             }
             set(args);
-            return Run(Op(typeof(IBoot), name), args, timeout) && BootDelimiter.ACK == args.Status;
+            return Run(Op(call), args, timeout) && BootDelimiter.ACK == args.Status;
         }
         #endregion
 
         #region Helpers
-        // the interface method name of the current device, null when the device lacks the interface or the method
-        private static Func<object, bool> Op(Type of, string name)
+        // the interface call of the current device, null when the device lacks the interface or there is no call
+        private static Func<object, bool> Op<I>(Func<I, Func<object, bool>> call)
         {
-            BaseDevice device = Device;
-            var method = (null == name || !of.IsInstanceOfType(device)) ? null : of.GetMethod(name);
-            return (null == method) ? null : (Func<object, bool>)Delegate.CreateDelegate(typeof(Func<object, bool>), device, method);
+            return (null != call && Device is I device) ? call(device) : null;
         }
 
         private static IEnumerable<Item> Numbered(uint number, Func<int, Item[]> items)
@@ -504,7 +558,7 @@ namespace LLDevice
         private static bool Read<T>(ref T data, IEnumerable<Item> items)
         {
             List<Item> list = items.ToList();
-            bool ok = Transact(list.Select(x => Op(x.Of, x.Read)).Where(x => null != x).Distinct().ToList());
+            bool ok = Transact(list.Select(x => x.Read()).Where(x => null != x).Distinct().ToList());
             Select(ref data, list);
             return ok;
         }
@@ -570,7 +624,7 @@ namespace LLDevice
             bool ok = true, any = false;
             foreach (Item x in items)
             {
-                Func<object, bool> write = Op(x.Of, x.Write);
+                Func<object, bool> write = x.Write();
                 if (null != write)
                 {
                     object value = typeof(T).GetField(x.Field).GetValue(data);
