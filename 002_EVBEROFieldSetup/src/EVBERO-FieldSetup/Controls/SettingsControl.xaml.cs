@@ -51,7 +51,7 @@ namespace LP_FieldSetup.Controls
 
         public void InitializeControls(ProtocolType type)
         {
-            if (ProtocolType.LT420 == type)
+            if (ProtocolType.HART == type || ProtocolType.SIL == type)
             {
                 Dispatcher.BeginInvoke(new Action(() =>
                     {

@@ -62,7 +62,7 @@ namespace LP_FieldSetup.Controls
             }
 
             // Show the alarms only for level master
-            if (Protocol.Enumerations.ProtocolType.LevelMaster == Type)
+            if (Protocol.Enumerations.ProtocolType.Modbus == Type || Protocol.Enumerations.ProtocolType.Demo == Type)
             {
                 Dispatcher.BeginInvoke((Action)(() =>
                 {

@@ -80,7 +80,7 @@ namespace LP_FieldSetup.Controls
         public void InitializeControls(Protocol.Enumerations.ProtocolType type)
         {
             Type = type;
-            if (Protocol.Enumerations.ProtocolType.LP == type || Protocol.Enumerations.ProtocolType.LPP == type)
+            if (Protocol.Enumerations.ProtocolType.HART == type || Protocol.Enumerations.ProtocolType.SIL == type)
             { // LP & LPP
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -123,7 +123,7 @@ namespace LP_FieldSetup.Controls
                     }
                 }));
             }
-            else if (Protocol.Enumerations.ProtocolType.IDD == type)
+            else if (Protocol.Enumerations.ProtocolType.Modbus == type || Protocol.Enumerations.ProtocolType.Demo == type)
             { // IDD
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -147,7 +147,7 @@ namespace LP_FieldSetup.Controls
                     this.TempSpanValue.Visibility = Visibility.Hidden;
                 }));
             }
-            else if (Protocol.Enumerations.ProtocolType.DDA == type || Protocol.Enumerations.ProtocolType.UDA == type)
+            else if (Protocol.Enumerations.ProtocolType.DDA == type || Protocol.Enumerations.ProtocolType.USTD == type)
             { // DDA
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
@@ -1271,7 +1271,7 @@ namespace LP_FieldSetup.Controls
 
         private void InitializeTempsForDDA()
         {
-            if (Protocol.Enumerations.ProtocolType.DDA == Type || Protocol.Enumerations.ProtocolType.UDA == Type)
+            if (Protocol.Enumerations.ProtocolType.DDA == Type || Protocol.Enumerations.ProtocolType.USTD == Type)
             { // DDA - Enable as needed
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {

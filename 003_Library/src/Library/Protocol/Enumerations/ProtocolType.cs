@@ -12,21 +12,14 @@ namespace Protocol.Enumerations
         None,
         ProtOmni,
         ProtTFD,
-        LT420,
         LT480,
         BDS470,
         BDS570,
         _2000,
         Ground,
         Mobile,
-        LevelMaster,
         FOUNDATION_FIELDBUS,
-        LP,
-        LPP,
-        IDD,
-        UDA,
-        AST4000B,
-        GO
+        AST4000B
     }
 
 }

@@ -29,7 +29,7 @@ namespace LP_FieldSetup.Controls {
 
         public void InitializeControls( ProtocolType type ) {
             Type = type;
-            if( ProtocolType.LP == type ) {
+            if( ProtocolType.Modbus == type || ProtocolType.Demo == type ) {
                 Dispatcher.BeginInvoke( new Action( () => AlarmGrid.Visibility = System.Windows.Visibility.Visible) );
             } else {
                 Dispatcher.BeginInvoke( new Action( () => AlarmGrid.Visibility = System.Windows.Visibility.Collapsed) );

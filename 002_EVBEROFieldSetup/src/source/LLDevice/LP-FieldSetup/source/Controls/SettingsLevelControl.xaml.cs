@@ -108,7 +108,7 @@ namespace LP_FieldSetup.Controls
             }
 
 
-            if (ProtocolType.GO == Type)
+            if (ProtocolType.Modbus == Type || ProtocolType.Demo == Type)
             {
                     Dispatcher.BeginInvoke(new Action(() =>
                     {
