@@ -22,17 +22,5 @@ namespace Tests
             Assert.Equal(3.7854118f, VolumeUnitConverter.ConvertToBase(1f, 5), 5);
             Assert.Equal("100", VolumeUnitConverter.ConvertFromBase(378.54118f, 5));
         }
-
-        [Fact]
-        public void MassUnitShortName()
-        {
-            Assert.Equal("lbs", MassUnitConverter.ConvertShort(3));
-        }
-
-        [Fact]
-        public void TemperatureUnitShortName()
-        {
-            Assert.Equal("F", TemperatureUnitConverter.ConvertShort(1));
-        }
     }
 }

@@ -17,7 +17,7 @@ namespace Swordfish.NET.Charts
 
     public class ChartPrimitiveXY : ChartPrimitive
     {
-        public List<Point> Points { get; } = new List<Point>();
+        private readonly List<Point> points = new List<Point>();
         public string Label { get; set; }
         public bool ShowPoints { get; set; }
         public Color FillColor { get; set; }
@@ -26,12 +26,12 @@ namespace Swordfish.NET.Charts
 
         public void AddPoint(double x, double y)
         {
-            Points.Add(new Point(x, y));
+            points.Add(new Point(x, y));
         }
 
         public Point GetFirstPoint()
         {
-            return Points[0];
+            return points[0];
         }
     }
 
@@ -39,33 +39,31 @@ namespace Swordfish.NET.Charts
     {
         public ChartPrimitiveHBar(double centerPoint, double height)
         {
-            CenterPoint = centerPoint;
-            Height = height;
+            this.centerPoint = centerPoint;
         }
 
-        public double CenterPoint { get; private set; }
-        public double Height { get; }
-        public List<(double Start, double End, Color LineColor, Color FillColor)> Segments { get; } = new List<(double, double, Color, Color)>();
+        private double centerPoint;
+        private readonly List<(double Start, double End, Color LineColor, Color FillColor)> segments = new List<(double, double, Color, Color)>();
 
         public void SetCenterPoint(double centerPoint)
         {
-            CenterPoint = centerPoint;
+            this.centerPoint = centerPoint;
         }
 
         public void AddSegment(double start, double end, Color lineColor, Color fillColor)
         {
-            Segments.Add((start, end, lineColor, fillColor));
+            segments.Add((start, end, lineColor, fillColor));
         }
 
         public void ClearSegments()
         {
-            Segments.Clear();
+            segments.Clear();
         }
     }
 
     public class ChartControl : UserControl
     {
-        public List<ChartPrimitive> Primitives { get; } = new List<ChartPrimitive>();
+        private readonly List<ChartPrimitive> primitives = new List<ChartPrimitive>();
         public string YAxisTitle { get; set; }
         public Brush GridLabelXAxisBrush { get; set; }
         public Brush GridLabelYAxisBrush { get; set; }
@@ -84,12 +82,12 @@ namespace Swordfish.NET.Charts
 
         public void AddPrimitive(ChartPrimitive primitive)
         {
-            Primitives.Add(primitive);
+            primitives.Add(primitive);
         }
 
         public void Reset()
         {
-            Primitives.Clear();
+            primitives.Clear();
         }
 
         public void RedrawPlotLines()
@@ -99,7 +97,7 @@ namespace Swordfish.NET.Charts
 
         public void Destroy()
         {
-            Primitives.Clear();
+            primitives.Clear();
         }
     }
 }
