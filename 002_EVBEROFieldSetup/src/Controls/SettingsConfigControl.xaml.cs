@@ -74,7 +74,7 @@ namespace LP_FieldSetup.Controls
             {
                 AddressValue.SelectionChanged -= new SelectionChangedEventHandler(AddressValue_SelectionChanged);
                 AddressValue.ItemsSource = addresses;
-                AddressValue.SelectedIndex = address;
+                AddressValue.SelectedIndex = (null != addresses && 0 <= address && address < addresses.Count) ? address : -1;
                 AddressValue.IsEnabled = true;
                 AddressValue.Foreground = (System.Windows.Media.SolidColorBrush)FindResource("SliderText");
                 AddressValue.SelectionChanged += new SelectionChangedEventHandler(AddressValue_SelectionChanged);

@@ -695,6 +695,7 @@ namespace LP_FieldSetup.Controls
         public void SetConfigurationData(ref LLDevice.ConfigurationData data)
         {
             this.Configuration = new Library.Enumeration.DeviceConfiguration(data.Configuration);
+            InitializeAddress((int)data.Address);
             LLDevice.ConfigurationData copy = data;
             this.Dispatcher.BeginInvoke(new Action<LLDevice.ConfigurationData>((param0) =>
             {
