@@ -50,15 +50,16 @@ namespace SerialPorts
 
 		public void Destroy() => port.Close();
 
-		public void Flush() => port.DiscardInBuffer();
+		// a port not created yet or closed sends nothing and has nothing ready to read
+		public void Flush() { if (IsOpen) port.DiscardInBuffer(); }
 
-		public void Send(byte[] frame) => port.Write(frame, 0, frame.Length);
+		public void Send(byte[] frame) { if (IsOpen) port.Write(frame, 0, frame.Length); }
 
 		public void SendE(ExtCodes code) => SetPin(() => port.RtsEnable = code == ExtCodes.SetRtsHigh);
 
-		public uint Ready() => (uint)port.BytesToRead;
+		public uint Ready() => IsOpen ? (uint)port.BytesToRead : 0;
 
-		public uint Recv(byte[] frame, uint length) => (uint)port.Read(frame, 0, (int)Math.Min(length, Ready()));
+		public uint Recv(byte[] frame, uint length) => IsOpen ? (uint)port.Read(frame, 0, (int)Math.Min(length, Ready())) : 0;
 
 		// A port without modem lines (a pseudo-terminal) refuses RTS/DTR: it goes on without them.
 		private static void SetPin(Action set)

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 
 namespace LLDevice
 {
@@ -652,15 +651,14 @@ namespace LLDevice
             return write(args) && DataStatus.InValid != args.CommandStatus;
         }
 
-        // a call the device makes at once, given up after timeout
+        // a call the device makes at once; its adapter bounds the wait, so it runs to its end, not cut off at timeout
         private static bool Run(Func<object, bool> call, BaseDeviceArgs args, int timeout)
         {
             if (null == call)
             {
                 return false;
             }
-            Task<bool> task = Task.Run(() => call(args));
-            return task.Wait(timeout) && task.Result;
+            return call(args);
         }
         #endregion
     }
