@@ -37,9 +37,10 @@ namespace Gauge
         {
             this.protocol = protocol;
             master = posix_openpt(O_RDWR | O_NOCTTY);
-            if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0)
+            byte[] name = new byte[128];                // ptsname_r: this terminal's own buffer, not one every thread shares
+            if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0 || ptsname_r(master, name, (nuint)name.Length) != 0)
                 throw new InvalidOperationException("no pseudo-terminal");
-            PortName = Marshal.PtrToStringAnsi(ptsname(master));
+            PortName = System.Text.Encoding.ASCII.GetString(name, 0, Array.IndexOf(name, (byte)0));
             slave = open(PortName, O_RDWR | O_NOCTTY);  // held open: the line stays up between the adapter's opens
             byte[] tio = new byte[256];
             tcgetattr(slave, tio);
@@ -236,7 +237,7 @@ namespace Gauge
         [DllImport("libc")] private static extern int posix_openpt(int flags);
         [DllImport("libc")] private static extern int grantpt(int fd);
         [DllImport("libc")] private static extern int unlockpt(int fd);
-        [DllImport("libc")] private static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] private static extern int ptsname_r(int fd, byte[] buf, nuint buflen);
         [DllImport("libc")] private static extern int open(string path, int flags);
         [DllImport("libc")] private static extern int close(int fd);
         [DllImport("libc")] private static extern nint read(int fd, byte[] buf, nint count);
