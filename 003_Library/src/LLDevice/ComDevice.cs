@@ -562,26 +562,24 @@ namespace LLDevice
             return ok;
         }
 
-        // Queues the reads with one-shot args and waits for the last one's TransmitComplete. A device answers
-        // its table in the order the reads were queued, so when the last has answered, every read before it
-        // has answered too or was never queued (a register the device lacks). True when a read came back valid.
+        // Queues the reads with one-shot args and waits until the device's thread has stamped the last one's
+        // Time, which it does when the read's handler has returned (a handler can store several fields, each
+        // with its own TransmitComplete). A device runs its table in the order the reads were queued, so every
+        // read before it has been handled too or was never queued (a register the device lacks). Each read is
+        // bounded by its adapter's wait (DDA's 700 ms the longest). True when a read came back valid.
         private static bool Transact(IList<Func<object, bool>> reads, Func<int, uint> index = null)
         {
             BaseDevice device = Device;
-            var answered = new ManualResetEvent(false);
             var args = new List<BaseDeviceArgs>();
             for (int i = 0; null != device && i < reads.Count; i++)
             {
                 BaseDeviceArgs a = device.GetArgs();
                 a.Index = (null == index) ? 0 : index(i);
-                if (reads.Count - 1 == i)
-                {
-                    a.TransmitComplete += x => answered.Set();
-                }
+                a.Time = -1;
                 args.Add(a);
                 reads[i](a);
             }
-            answered.WaitOne(0 < args.Count ? 2000 + 500 * args.Count : 0);
+            SpinWait.SpinUntil(() => 0 == args.Count || 0 <= args.Last().Time, 2000 + 1000 * args.Count);
             return args.Any(a => DataStatus.Valid == a.CommandStatus);
         }
 
