@@ -288,7 +288,7 @@ namespace LP_FieldSetup.Controls
             configuration.AlarmSelection = ConfigAlarmSetting.Value == 0 ? false : true;
             configuration.AutoThresholdEnabled = ConfigAutoThresholdEnable.Value == 0 ? false : true;
             configuration.Loop2Present = ConfigLoop2Enable.Value == 0 ? false : true;
-            configuration.DisplaySettings = ((string)ConfigDisplaySetting.SelectedItem).Equals("Volume") ? Library.Enumeration.DisplaySetting.DISPLAY_VOLUME : (Library.Enumeration.DisplaySetting)ConfigDisplaySetting.SelectedIndex;
+            configuration.DisplaySettings = null == ConfigDisplaySetting.SelectedItem ? configuration.DisplaySettings : ((string)ConfigDisplaySetting.SelectedItem).Equals("Volume") ? Library.Enumeration.DisplaySetting.DISPLAY_VOLUME : (Library.Enumeration.DisplaySetting)ConfigDisplaySetting.SelectedIndex;
 
             dataModel.configurationData.Configuration = configuration.Word;
         }
@@ -312,7 +312,7 @@ namespace LP_FieldSetup.Controls
             configuration.AlarmSelection = ConfigAlarmSetting.Value == 0 ? false : true;
             configuration.AutoThresholdEnabled = ConfigAutoThresholdEnable.Value == 0 ? false : true;
             configuration.Loop2Present = ConfigLoop2Enable.Value == 0 ? false : true;
-            configuration.DisplaySettings = ((string)ConfigDisplaySetting.SelectedItem).Equals("Volume") ? Library.Enumeration.DisplaySetting.DISPLAY_VOLUME : (Library.Enumeration.DisplaySetting)ConfigDisplaySetting.SelectedIndex;
+            configuration.DisplaySettings = null == ConfigDisplaySetting.SelectedItem ? configuration.DisplaySettings : ((string)ConfigDisplaySetting.SelectedItem).Equals("Volume") ? Library.Enumeration.DisplaySetting.DISPLAY_VOLUME : (Library.Enumeration.DisplaySetting)ConfigDisplaySetting.SelectedIndex;
 
             dataModel.configurationData.Configuration = configuration.Word;
         }
@@ -351,8 +351,11 @@ namespace LP_FieldSetup.Controls
                 address = AddressValue.SelectedIndex;
             }
 
+            int selectedIndex = AddressValue.SelectedIndex;
+            AddressValue.SelectionChanged -= new SelectionChangedEventHandler(AddressValue_SelectionChanged);
             AddressValue.ItemsSource = addresses;
-            AddressValue.SelectedItem = address;
+            AddressValue.SelectedIndex = selectedIndex;
+            AddressValue.SelectionChanged += new SelectionChangedEventHandler(AddressValue_SelectionChanged);
 
             // Since there exists a call to Controller.UpdateFields in SettingsControl.xaml.cs:AddressValue_SelectionChanged(),
             // this call need only change the display color to invalid
