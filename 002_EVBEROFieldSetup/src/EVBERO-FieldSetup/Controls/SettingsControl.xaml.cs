@@ -57,6 +57,7 @@ namespace LP_FieldSetup.Controls
                     {
                         AnalogButton.Visibility = System.Windows.Visibility.Visible;
                         VolumeButton.Visibility = System.Windows.Visibility.Hidden;
+                        SignalButton.Visibility = System.Windows.Visibility.Visible;
 
                     }));
             }
@@ -76,6 +77,7 @@ namespace LP_FieldSetup.Controls
                 {
                     AnalogButton.Visibility = System.Windows.Visibility.Hidden;
                     VolumeButton.Visibility = System.Windows.Visibility.Visible;
+                    SignalButton.Visibility = System.Windows.Visibility.Visible;
 
                 }));
             }
