@@ -213,7 +213,7 @@ namespace LP_FieldSetup.Controls {
             F120.Style = ( faults & 0x4000000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
             F121.Style = ( faults & 0x8000000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
             F122.Style = ( faults & 0x10000000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
-            F123.Style = ( faults & 0x100000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
+            F123.Style = ( faults & 0x4000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
             F124.Style = ( faults & 0x20000000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
             F125.Style = ( faults & 0x200000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
             F126.Style = ( faults & 0x400000 ) == 0 ? (Style)FindResource( "StatusGoodLabelStyle" ) : (Style)FindResource( "StatusBadLabelStyle" );
