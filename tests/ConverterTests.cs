@@ -12,6 +12,8 @@ namespace Tests
             Assert.Equal("ft", LengthUnitConverter.ConvertShort(5));
             Assert.Equal(50.8f, LengthUnitConverter.ConvertToBase(2f, 4), 4);
             Assert.Equal(2.0, double.Parse(LengthUnitConverter.ConvertFromBase(50.8f, 4)), 4);
+            Assert.Equal(304.8f, LengthUnitConverter.ConvertToBase(1f, 8), 3);     // code 8 is named feet too
+            Assert.Equal(1.0, double.Parse(LengthUnitConverter.ConvertFromBase(304.8, 8)), 4);
         }
 
         [Fact]

@@ -88,6 +88,7 @@ namespace LP_FieldSetup.Converter
                     returnValue = (theValue * 0.03937008F).ToString("N5");
                     break;
                 case 5:
+                case 8:
                     returnValue = (theValue * 0.00328084F).ToString("N5");
                     break;
                 case 6:
@@ -118,6 +119,7 @@ namespace LP_FieldSetup.Converter
                     returnValue = (theValue * 0.039370079).ToString("N5");
                     break;
                 case 5:
+                case 8:
                     returnValue = (theValue * 0.00328084).ToString("N5");
                     break;
                 case 6:
@@ -148,6 +150,7 @@ namespace LP_FieldSetup.Converter
                     returnValue = theValue * 25.4F;
                     break;
                 case 5:
+                case 8:
                     returnValue = theValue * 304.8F;
                     break;
                 case 6:
@@ -178,6 +181,7 @@ namespace LP_FieldSetup.Converter
                     returnValue = theValue * 25.4;
                     break;
                 case 5:
+                case 8:
                     returnValue = theValue * 304.8;
                     break;
                 case 6:
