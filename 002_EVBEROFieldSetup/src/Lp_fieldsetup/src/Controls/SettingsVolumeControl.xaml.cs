@@ -410,9 +410,9 @@ namespace LP_FieldSetup.Controls
                     APIGravityLabel.Visibility = Visibility.Visible;
                     TECGrid.Visibility = Visibility.Hidden;
                     TECLabel.Visibility = Visibility.Hidden;
-                    ReferenceTempValue.Visibility = Visibility.Hidden;
-                    ReferenceTempLabel.Visibility = Visibility.Hidden;
-                    ReferenceTempUnits.Visibility = Visibility.Hidden;
+                    ReferenceTempValue.Visibility = Visibility.Visible;
+                    ReferenceTempLabel.Visibility = Visibility.Visible;
+                    ReferenceTempUnits.Visibility = Visibility.Visible;
                     DensityValue.Visibility = Visibility.Hidden;
                     DensityLabel.Visibility = Visibility.Hidden;
                     DensityUnits.Visibility = Visibility.Hidden;
@@ -737,7 +737,18 @@ namespace LP_FieldSetup.Controls
         private void NumEntries_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             dataModel.volumeStrappingTableData.Number = (uint)NumEntries.SelectedIndex;
-            NumEntries.Foreground = (SolidColorBrush)this.FindResource("InValidColor");
+            // A count that the rows do not show yet is the user's pick: show its rows, then mark it unwritten
+            if (NumberOfStrappingEntries != NumEntries.SelectedIndex)
+            {
+                NumberOfStrappingEntries = NumEntries.SelectedIndex;
+                UpdateNumberEntries();
+                this.Dispatcher.BeginInvoke((Action)
+                    delegate()
+                    {
+                        NumEntries.Foreground = (SolidColorBrush)this.FindResource("InValidColor");
+                    }
+                );
+            }
         }
 
         #endregion
