@@ -824,6 +824,7 @@ namespace LP_FieldSetup.Controls
             IsProductHighEnabled = true;
             ProductHighValue.IsEnabled = IsProductHighEnabled;
             ProductHighUnits.IsEnabled = IsProductHighEnabled;
+            ProductHighValue_TextChanged(sender, null);
         }
 
         private void ProductLowCheckbox_Checked(Object sender, RoutedEventArgs e)
@@ -831,6 +832,7 @@ namespace LP_FieldSetup.Controls
             IsProductLowEnabled = true;
             ProductLowValue.IsEnabled = IsProductLowEnabled;
             ProductLowUnits.IsEnabled = IsProductLowEnabled;
+            ProductLowValue_TextChanged(sender, null);
         }
 
  
@@ -839,6 +841,7 @@ namespace LP_FieldSetup.Controls
             IsInterfaceHighEnabled = true;
             InterfaceHighValue.IsEnabled = IsInterfaceHighEnabled;
             InterfaceHighUnits.IsEnabled = IsInterfaceHighEnabled;
+            InterfaceHighValue_TextChanged(sender, null);
         }
 
 
@@ -848,6 +851,7 @@ namespace LP_FieldSetup.Controls
             IsInterfaceLowEnabled = true;
             InterfaceLowValue.IsEnabled = IsInterfaceLowEnabled;
             InterfaceLowUnits.IsEnabled = IsInterfaceLowEnabled;
+            InterfaceLowValue_TextChanged(sender, null);
         }
 
 
@@ -856,6 +860,7 @@ namespace LP_FieldSetup.Controls
             IsRoofHighEnabled = true;
             RoofHighValue.IsEnabled = IsRoofHighEnabled;
             RoofHighUnits.IsEnabled = IsRoofHighEnabled;
+            RoofHighValue_TextChanged(sender, null);
         }
 
 
@@ -864,6 +869,7 @@ namespace LP_FieldSetup.Controls
             IsRoofLowEnabled = true;
             RoofLowValue.IsEnabled = IsRoofLowEnabled;
             RoofLowUnits.IsEnabled = IsRoofLowEnabled;
+            RoofLowValue_TextChanged(sender, null);
         }
 
         private void ProductHighCheckbox_UnChecked(Object sender, RoutedEventArgs e)
