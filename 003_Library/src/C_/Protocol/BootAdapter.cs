@@ -177,14 +177,15 @@ namespace Protocol.Adapter
 
 		public BootDelimiter SetEraseGlobal()
 		{
-			byte[] frame = new byte[7];
+			byte[] frame = new byte[5];
 
 			BootDelimiter estest = BootDelimiter.NACK;
 
 			frame[0] = 0x44;
 			frame[1] = 0xBB;
 			frame[2] = 0xFF;
-			frame[3] = 0x00;
+			frame[3] = 0xFF;
+			frame[4] = 0x00;
 
 			port.SetTimeout(LongTime);
 
