@@ -42,6 +42,7 @@ namespace Protocol.Device
         {
             StopProcess();
             Adapter.CloseComm();
+            IsInitialized = false;
         }
         public override void DeInitialize(bool kill = false)
         {
@@ -156,7 +157,7 @@ namespace Protocol.Device
             args2.Value = 0;
             args2.Freq = Frequency.FREQ_0_CYCLE;
             this.WriteExitProgramMode(args2);
-            if (DDAStatus.DDA_ERR_NONE != args2.Status)
+            if (DDAStatus.DDA_ERR_NONE == args2.Status)
             {
                 IsSuccessful = true;
             }
@@ -324,24 +325,24 @@ namespace Protocol.Device
                 {
                     if (IsSuccessful)
                     {
-                        args.Value = (uint)decodeValue[1];
+                        args.Value = (uint)decodeValue[2];
                         if (2 == index)
                         {
                             value = args.Value;
                         }
-                        IsSuccessful = DatabaseInsert(DataField.TRIG_LVL_1, args);
+                        IsSuccessful = DatabaseInsert(DataField.TRIG_LVL_2, args);
                     }
                 }
                 if (3 < decodeValue.Length)
                 {
                     if (IsSuccessful)
                     {
-                        args.Value = (uint)decodeValue[1];
+                        args.Value = (uint)decodeValue[3];
                         if (3 == index)
                         {
                             value = args.Value;
                         }
-                        IsSuccessful = DatabaseInsert(DataField.TRIG_LVL_1, args);
+                        IsSuccessful = DatabaseInsert(DataField.TRIG_LVL_3, args);
                     }
                 }
                 args.Value = value;
@@ -1228,6 +1229,7 @@ namespace Protocol.Device
         {
             bool IsSuccessful = false;
             uint length = ((DDADeviceArgs)args).Value;
+            uint init = length;
             DataBaseArgs dbArgs = new DataBaseArgs();
             dbArgs.field = DataField.TEMP_UNIT;
             if (Data.Select(ref dbArgs))
@@ -1246,7 +1248,7 @@ namespace Protocol.Device
                 IsSuccessful = WriteParameter((byte)DeviceAddress, regValue, DDARegister.CMD_SET_FIRMWARE_CONTROL_CODE, DataField.LEN_UNIT, (DDADeviceArgs)args);
                 if (IsSuccessful)
                 {
-                    ((DDADeviceArgs)args).Value = length;
+                    ((DDADeviceArgs)args).Value = init;
                     DatabaseInsert(DataField.LEN_UNIT, (DDADeviceArgs)args);
                 }
             }
@@ -2015,7 +2017,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept1TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 0);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 25);
         }
         public bool ReadTempIntercept2(Object args)
         {
@@ -2023,7 +2025,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept2TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 1);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 26);
         }
         public bool ReadTempIntercept3(Object args)
         {
@@ -2031,7 +2033,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept3TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 2);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 27);
         }
         public bool ReadTempIntercept4(Object args)
         {
@@ -2039,7 +2041,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept4TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 3);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 28);
         }
         public bool ReadTempIntercept5(Object args)
         {
@@ -2047,7 +2049,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept5TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 4);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 29);
         }
         public bool ReadTempIntercept6(Object args)
         {
@@ -2055,7 +2057,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept6TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 5);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 30);
         }
         public bool ReadTempIntercept7(Object args)
         {
@@ -2063,7 +2065,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept7TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 6);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 31);
         }
         public bool ReadTempIntercept8(Object args)
         {
@@ -2071,7 +2073,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept8TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 7);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 32);
         }
         public bool ReadTempIntercept9(Object args)
         {
@@ -2079,7 +2081,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept9TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 8);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 33);
         }
         public bool ReadTempIntercept10(Object args)
         {
@@ -2087,7 +2089,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept10TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 9);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 34);
         }
         public bool ReadTempIntercept11(Object args)
         {
@@ -2095,7 +2097,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept11TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 10);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 35);
         }
         public bool ReadTempIntercept12(Object args)
         {
@@ -2103,7 +2105,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept12TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 11);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 36);
         }
         public bool ReadTempIntercept13(Object args)
         {
@@ -2111,7 +2113,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept13TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 12);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 37);
         }
         public bool ReadTempIntercept14(Object args)
         {
@@ -2119,7 +2121,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept14TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 13);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 38);
         }
         public bool ReadTempIntercept15(Object args)
         {
@@ -2127,7 +2129,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept15TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 14);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 39);
         }
         public bool ReadTempIntercept16(Object args)
         {
@@ -2135,7 +2137,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept16TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 15);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 40);
         }
         public bool ReadTempIntercept17(Object args)
         {
@@ -2143,7 +2145,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept17TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 16);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 41);
         }
         public bool ReadTempIntercept18(Object args)
         {
@@ -2151,7 +2153,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept18TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 17);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 42);
         }
         public bool ReadTempIntercept19(Object args)
         {
@@ -2159,7 +2161,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept19TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 18);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 43);
         }
         public bool ReadTempIntercept20(Object args)
         {
@@ -2167,7 +2169,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept20TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 19);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 44);
         }
         public bool ReadTempIntercept21(Object args)
         {
@@ -2175,7 +2177,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept21TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 20);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 45);
         }
         public bool ReadTempIntercept22(Object args)
         {
@@ -2183,7 +2185,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept22TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 21);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 46);
         }
         public bool ReadTempIntercept23(Object args)
         {
@@ -2191,7 +2193,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept23TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 22);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 47);
         }
         public bool ReadTempIntercept24(Object args)
         {
@@ -2199,7 +2201,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept24TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 23);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 48);
         }
         public bool ReadTempIntercept25(Object args)
         {
@@ -2207,7 +2209,7 @@ namespace Protocol.Device
         }
         bool ReadTempIntercept25TransmitHandler(Object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 24);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 49);
         }
         private bool ReadTempCorrectionTransmitHandler(DDADeviceArgs args, byte index)
         {
@@ -2225,7 +2227,7 @@ namespace Protocol.Device
                     args.Value = (uint)(decodeValue[i] * TEMP_CORRECT_PRECISION);
                     if (0 == (i % 2))
                     {
-                        if (index == (i >> 1))
+                        if (index == (i >> 1) + 25)
                         {
                             value = args.Value;
                         }
@@ -2833,6 +2835,7 @@ namespace Protocol.Device
             {
                 DeviceTableEntry reg = new DeviceTableEntry((BaseDeviceArgs)args,handle);
                 Table.Insert(reg);
+                IsSuccessful = true;
             }
             return IsSuccessful;
         }
@@ -2875,7 +2878,7 @@ namespace Protocol.Device
                     retry--;
                 }
                 args.NotifyTransmitComplete();
-                IsSuccessful = true;
+                IsSuccessful = (DDAStatus.DDA_ERR_NONE == args.Status);
             }
             return IsSuccessful;
         }
@@ -2928,67 +2931,67 @@ namespace Protocol.Device
         private char ConvertGainToChar(byte gain)
         {
             char gainPos = '0';
-            if (5 > gain)
+            if (5 >= gain)
             {
                 gainPos = '0';
             }
-            else if (16 > gain)
+            else if (16 >= gain)
             {
                 gainPos = '1';
             }
-            else if (32 > gain)
+            else if (32 >= gain)
             {
                 gainPos = '2';
             }
-            else if (48 > gain)
+            else if (48 >= gain)
             {
                 gainPos = '3';
             }
-            else if (64 > gain)
+            else if (64 >= gain)
             {
                 gainPos = '4';
             }
-            else if (80 > gain)
+            else if (80 >= gain)
             {
                 gainPos = '5';
             }
-            else if (96 > gain)
+            else if (96 >= gain)
             {
                 gainPos = '6';
             }
-            else if (112 > gain)
+            else if (112 >= gain)
             {
                 gainPos = '7';
             }
-            else if (128 > gain)
+            else if (128 >= gain)
             {
                 gainPos = '8';
             }
-            else if (144 > gain)
+            else if (144 >= gain)
             {
                 gainPos = '9';
             }
-            else if (160 > gain)
+            else if (160 >= gain)
             {
                 gainPos = 'A';
             }
-            else if (176 > gain)
+            else if (176 >= gain)
             {
                 gainPos = 'B';
             }
-            else if (192 > gain)
+            else if (192 >= gain)
             {
                 gainPos = 'C';
             }
-            else if (208 > gain)
+            else if (208 >= gain)
             {
                 gainPos = 'D';
             }
-            else if (224 > gain)
+            else if (224 >= gain)
             {
                 gainPos = 'E';
             }
-            else if (240 > gain)
+            else if (240 >= gain)
             {
                 gainPos = 'F';
             }
