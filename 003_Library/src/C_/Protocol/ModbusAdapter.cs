@@ -144,7 +144,7 @@ namespace Protocol.Adapter
 			frame[idx++] = (byte)((ushort)reg);
 
 			frame[idx++] = 0x00;
-			frame[idx++] = 0x01;
+			frame[idx++] = (byte)(IsSingleRegister(reg) ? 0x01 : 0x02);
 
 			crc = Library.CRC.Calc16(frame.ToList(), frame.Length - 2, 0x00);
 
