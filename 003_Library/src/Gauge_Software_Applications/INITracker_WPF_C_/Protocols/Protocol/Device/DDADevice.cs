@@ -82,6 +82,7 @@ namespace Protocol.Device
         {
             StopProcess();
             Adapter.CloseComm();
+            IsInitialized = false;
         }
 
         public override void DeInitialize(bool kill = false)
@@ -243,7 +244,7 @@ namespace Protocol.Device
 
             WriteExitProgramMode(args);
 
-            if (DDAStatus.DDA_ERR_NONE != args.Status)
+            if (DDAStatus.DDA_ERR_NONE == args.Status)
             {
                 retVal = true;
             }
@@ -438,12 +439,12 @@ namespace Protocol.Device
                 {
                     if (retVal)
                     {
-                        args.Value = (uint)value[1];
+                        args.Value = (uint)value[2];
                         if (2 == index)
                         {
                             curValue = args.Value;
                         }
-                        retVal = DatabaseInsert(DataField.TRIG_LVL_1, args);
+                        retVal = DatabaseInsert(DataField.TRIG_LVL_2, args);
                     }
                 }
 
@@ -451,12 +452,12 @@ namespace Protocol.Device
                 {
                     if (retVal)
                     {
-                        args.Value = (uint)value[1];
+                        args.Value = (uint)value[3];
                         if (3 == index)
                         {
                             curValue = args.Value;
                         }
-                        retVal = DatabaseInsert(DataField.TRIG_LVL_1, args);
+                        retVal = DatabaseInsert(DataField.TRIG_LVL_3, args);
                     }
                 }
 
@@ -1645,7 +1646,7 @@ namespace Protocol.Device
 
                 if (retVal)
                 {
-                    ((DDADeviceArgs)args).Value = value;
+                    ((DDADeviceArgs)args).Value = (0 == value) ? 4u : ((4 == value) ? 0u : value);
                     DatabaseInsert(DataField.LEN_UNIT, (DDADeviceArgs)args);
                 }
             }
@@ -2603,7 +2604,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept1TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 0);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 25);
         }
 
         public bool ReadTempIntercept2(object args)
@@ -2613,7 +2614,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept2TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 1);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 26);
         }
 
         public bool ReadTempIntercept3(object args)
@@ -2623,7 +2624,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept3TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 2);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 27);
         }
 
         public bool ReadTempIntercept4(object args)
@@ -2633,7 +2634,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept4TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 3);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 28);
         }
 
         public bool ReadTempIntercept5(object args)
@@ -2643,7 +2644,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept5TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 4);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 29);
         }
 
         public bool ReadTempIntercept6(object args)
@@ -2653,7 +2654,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept6TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 5);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 30);
         }
 
         public bool ReadTempIntercept7(object args)
@@ -2663,7 +2664,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept7TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 6);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 31);
         }
 
         public bool ReadTempIntercept8(object args)
@@ -2673,7 +2674,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept8TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 7);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 32);
         }
 
         public bool ReadTempIntercept9(object args)
@@ -2683,7 +2684,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept9TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 8);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 33);
         }
 
         public bool ReadTempIntercept10(object args)
@@ -2693,7 +2694,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept10TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 9);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 34);
         }
 
         public bool ReadTempIntercept11(object args)
@@ -2703,7 +2704,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept11TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 10);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 35);
         }
 
         public bool ReadTempIntercept12(object args)
@@ -2713,7 +2714,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept12TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 11);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 36);
         }
 
         public bool ReadTempIntercept13(object args)
@@ -2723,7 +2724,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept13TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 12);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 37);
         }
 
         public bool ReadTempIntercept14(object args)
@@ -2733,7 +2734,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept14TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 13);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 38);
         }
 
         public bool ReadTempIntercept15(object args)
@@ -2743,7 +2744,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept15TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 14);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 39);
         }
 
         public bool ReadTempIntercept16(object args)
@@ -2753,7 +2754,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept16TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 15);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 40);
         }
 
         public bool ReadTempIntercept17(object args)
@@ -2763,7 +2764,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept17TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 16);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 41);
         }
 
         public bool ReadTempIntercept18(object args)
@@ -2773,7 +2774,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept18TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 17);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 42);
         }
 
         public bool ReadTempIntercept19(object args)
@@ -2783,7 +2784,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept19TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 18);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 43);
         }
 
         public bool ReadTempIntercept20(object args)
@@ -2793,7 +2794,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept20TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 19);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 44);
         }
 
         public bool ReadTempIntercept21(object args)
@@ -2803,7 +2804,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept21TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 20);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 45);
         }
 
         public bool ReadTempIntercept22(object args)
@@ -2813,7 +2814,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept22TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 21);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 46);
         }
 
         public bool ReadTempIntercept23(object args)
@@ -2823,7 +2824,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept23TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 22);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 47);
         }
 
         public bool ReadTempIntercept24(object args)
@@ -2833,7 +2834,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept24TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 23);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 48);
         }
 
         public bool ReadTempIntercept25(object args)
@@ -2843,7 +2844,7 @@ namespace Protocol.Device
 
         private bool ReadTempIntercept25TransmitHandler(object args)
         {
-            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 24);
+            return ReadTempCorrectionTransmitHandler((DDADeviceArgs)args, 49);
         }
 
         private bool ReadTempCorrectionTransmitHandler(DDADeviceArgs args, byte index)
@@ -2866,7 +2867,7 @@ namespace Protocol.Device
                     if (0 == idx % 2)
                     {
                         // This is a slope offset
-                        if ((idx >> 1) == index)
+                        if ((idx >> 1) + 25 == index)
                         {
                             curValue = args.Value;
                         }
@@ -3638,7 +3639,7 @@ namespace Protocol.Device
 
                 DeviceTableEntry entry = new DeviceTableEntry((BaseDeviceArgs)args, new DeviceTableEntry.TransmitHandler(handle));
                 Table.Insert(entry);
-
+                retVal = true;
             }
 
             return retVal;
@@ -3690,7 +3691,7 @@ namespace Protocol.Device
                     retries--;
                 }
                 args.NotifyTransmitComplete();
-                retVal = true;
+                retVal = (DDAStatus.DDA_ERR_NONE == args.Status);
             }
 
             return retVal;
@@ -3758,67 +3759,67 @@ namespace Protocol.Device
         private char ConvertGainToChar(byte gain)
         {
             char retVal = '0';
-            if (gain < 5)
+            if (gain <= 5)
             {
                 retVal = '0';
             }
-            else if (gain < 16)
+            else if (gain <= 16)
             {
                 retVal = '1';
             }
-            else if (gain < 32)
+            else if (gain <= 32)
             {
                 retVal = '2';
             }
-            else if (gain < 48)
+            else if (gain <= 48)
             {
                 retVal = '3';
             }
-            else if (gain < 64)
+            else if (gain <= 64)
             {
                 retVal = '4';
             }
-            else if (gain < 80)
+            else if (gain <= 80)
             {
                 retVal = '5';
             }
-            else if (gain < 96)
+            else if (gain <= 96)
             {
                 retVal = '6';
             }
-            else if (gain < 112)
+            else if (gain <= 112)
             {
                 retVal = '7';
             }
-            else if (gain < 128)
+            else if (gain <= 128)
             {
                 retVal = '8';
             }
-            else if (gain < 144)
+            else if (gain <= 144)
             {
                 retVal = '9';
             }
-            else if (gain < 160)
+            else if (gain <= 160)
             {
                 retVal = 'A';
             }
-            else if (gain < 176)
+            else if (gain <= 176)
             {
                 retVal = 'B';
             }
-            else if (gain < 192)
+            else if (gain <= 192)
             {
                 retVal = 'C';
             }
-            else if (gain < 208)
+            else if (gain <= 208)
             {
                 retVal = 'D';
             }
-            else if (gain < 224)
+            else if (gain <= 224)
             {
                 retVal = 'E';
             }
-            else if (gain < 240)
+            else if (gain <= 240)
             {
                 retVal = 'F';
             }
