@@ -278,9 +278,13 @@ namespace LLDevice
             {
                 ok &= Put(Op<IBaud>(d => d.WriteBaudRate), data.Baud);
             }
-            if (Address != data.Address && (ok &= Put(Op<IConfiguration>(d => d.WriteAddress), data.Address)))
+            if (Address != data.Address && Put(Op<IConfiguration>(d => d.WriteAddress), data.Address))
             {
                 SetAddress((int)data.Address);
+            }
+            else if (Address != data.Address)
+            {
+                ok = false;
             }
             return ok;
         }
