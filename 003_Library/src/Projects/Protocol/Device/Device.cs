@@ -246,9 +246,12 @@ namespace Protocol.Device
 					success = true;
 					Data.Update(DataField.BAUD_RATE, SettingsIndex, DataStatus.Valid, 0);
 				}
-				SettingsIndex++;
+				else
+					SettingsIndex++;
 			}
 			while (SettingsIndex < this.Bauds.Length && success == false );
+			if (success == false)
+				SettingsIndex = 0;
 				
 			return success;
 		}
@@ -293,7 +296,7 @@ namespace Protocol.Device
 			args.Value = 0x474F5250; // "GORP"
 			args.Freq = Frequency.FREQ_0_CYCLE;
 			WriteExitProgramMode(args);
-			if (args.Status != ModbusStatus.MODBUS_ERR_NONE)
+			if (args.Status == ModbusStatus.MODBUS_ERR_NONE)
 				success = true;
 			return success;
 		}
@@ -2620,6 +2623,7 @@ namespace Protocol.Device
 			{
 				DeviceTableEntry Entry = new DeviceTableEntry((Base.BaseDeviceArgs)args, handle);
 				Table.Insert(Entry);
+				success = true;
 			}
 			return success;
 		}
@@ -2649,7 +2653,7 @@ namespace Protocol.Device
 						DatabaseInsert(field, args);
 					}
 				}
-				success = true;
+				success = (args.Status == ModbusStatus.MODBUS_ERR_NONE);
 			}
 			return success;
 		}
