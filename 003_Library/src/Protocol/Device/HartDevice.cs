@@ -71,6 +71,7 @@ namespace Protocol.Device
         {
             StopProcess();
             Adapter.CloseComm();
+            IsInitialized = false;
         }
 
         public override void DeInitialize(bool kill = false)
@@ -1790,7 +1791,7 @@ namespace Protocol.Device
             bool result = false;
             byte[] payload = new byte[17];
 
-            payload[0] = units;
+            payload[0] = ConvertToUnits(units, Library.Enumeration.SettingsType.Level);
             OutputUintToFloat(ref payload, delta1, 1, DELTA_PRECISION);
             OutputUintToFloat(ref payload, delta2, 5, DELTA_PRECISION);
             OutputUintToFloat(ref payload, delta3, 9, DELTA_PRECISION);
@@ -4213,6 +4214,7 @@ namespace Protocol.Device
             {
                 DeviceTableEntry entry = new DeviceTableEntry((BaseDeviceArgs)args, handle);
                 Table.Insert(entry);
+                result = true;
             }
 
             return result;
@@ -4875,6 +4877,9 @@ namespace Protocol.Device
 
                 args.Value = InputShortToUint(ref frame, 12, 1);
                 status = DatabaseInsert(DataField.THRESH_PERCENT, args);
+
+                args.Value = InputShortToUint(ref frame, 8, 1);
+                status = DatabaseInsert(DataField.TRIG_LVL_3, args);
             }
 
             return status;
@@ -4903,6 +4908,9 @@ namespace Protocol.Device
 
                 args.Value = InputShortToUint(ref frame, 12, 1);
                 status = DatabaseInsert(DataField.THRESH_PERCENT, args);
+
+                args.Value = InputShortToUint(ref frame, 8, 1);
+                status = DatabaseInsert(DataField.TRIG_LVL_3, args);
             }
 
             return status;
@@ -5013,9 +5021,9 @@ namespace Protocol.Device
         {
             uint value = 0;
 
-            value = (uint)frame[start + 2] << 16;
+            value = (uint)frame[start + 0] << 16;
             value += (uint)frame[start + 1] << 8;
-            value += (uint)frame[start + 0];
+            value += (uint)frame[start + 2];
 
             value *= (uint)precision;
 
@@ -5075,7 +5083,7 @@ namespace Protocol.Device
                     counter--;
                 }
                 args.NotifyTransmitComplete();
-                status = true;
+                status = (args.Status == HartResponse.SUCCESS);
             }
 
             return status;
