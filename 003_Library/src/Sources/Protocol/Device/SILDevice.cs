@@ -85,6 +85,9 @@ namespace Protocol.Device
 
             // Close the com port
             this.Adapter.CloseComm();
+
+            // We are done
+            IsInitialized = false;
         }
 
         public override void DeInitialize(bool kill = false)
@@ -1892,7 +1895,7 @@ namespace Protocol.Device
             byte[] payload = new byte[17];
 
             // Populate the payload
-            payload[0] = (byte)units; // Units
+            payload[0] = ConvertToUnits(units, SettingsType.Level); // Units
             OutputUintToFloat(ref payload, delta1, 1, DELTA_PRECISION);
             OutputUintToFloat(ref payload, delta2, 5, DELTA_PRECISION);
             OutputUintToFloat(ref payload, delta3, 9, DELTA_PRECISION);
@@ -4183,6 +4186,7 @@ namespace Protocol.Device
 
                 // insert the item
                 Table.Insert(entry);
+                status = true;
             }
             // Return the wrapped status
             return status;
@@ -4846,12 +4850,15 @@ namespace Protocol.Device
                 status = DatabaseInsert(DataField.THRESH_DELTA, args);
 
                 args.Value = InputShortToUint(ref frame, 2, 1);
-                status = DatabaseInsert(DataField.TRIG_LVL_1, args);
+                status = DatabaseInsert(DataField.TRIG_LVL_0, args);
 
                 args.Value = InputShortToUint(ref frame, 4, 1);
-                status = DatabaseInsert(DataField.TRIG_LVL_2, args);
+                status = DatabaseInsert(DataField.TRIG_LVL_1, args);
 
                 args.Value = InputShortToUint(ref frame, 6, 1);
+                status = DatabaseInsert(DataField.TRIG_LVL_2, args);
+
+                args.Value = InputShortToUint(ref frame, 8, 1);
                 status = DatabaseInsert(DataField.TRIG_LVL_3, args);
 
                 args.Value = InputShortToUint(ref frame, 10, 1);
@@ -4880,6 +4887,9 @@ namespace Protocol.Device
 
                 args.Value = InputShortToUint(ref frame, 6, 1);
                 status = DatabaseInsert(DataField.TRIG_LVL_2, args);
+
+                args.Value = InputShortToUint(ref frame, 8, 1);
+                status = DatabaseInsert(DataField.TRIG_LVL_3, args);
 
                 args.Value = InputShortToUint(ref frame, 10, 1);
                 status = DatabaseInsert(DataField.MIN_TRIG, args);
@@ -4977,9 +4987,9 @@ namespace Protocol.Device
             uint output = 0;
 
             // Parse out the input
-            output = (uint)frame[start + 2] << 16;
+            output = (uint)frame[start + 0] << 16;
             output += (uint)frame[start + 1] << 8;
-            output += (uint)frame[start + 0] << 0;
+            output += (uint)frame[start + 2] << 0;
 
             // Scale it
             output = output * (uint)precision;
@@ -5080,7 +5090,7 @@ namespace Protocol.Device
                     trys--;
                 }
                 args.NotifyTransmitComplete();
-                status = true;
+                status = (args.Status == HartResponse.SUCCESS);
             }
 
             return status;
