@@ -2947,6 +2947,7 @@ namespace Protocol.Device
 
                 message = new DeviceTableEntry((BaseDeviceArgs)args, handle);
                 Table.Insert(message);
+                test = true;
             }           
 
             return test;
