@@ -179,7 +179,7 @@ namespace Protocol.Adapter
 		{
 			byte[] frame = new byte[5];
 
-			BootDelimiter estest = BootDelimiter.NACK;
+			BootDelimiter ret = BootDelimiter.NACK;
 
 			frame[0] = 0x44;
 			frame[1] = 0xBB;
@@ -193,18 +193,18 @@ namespace Protocol.Adapter
 
 			if (frame == null)
 			{
-				estest = BootDelimiter.NACK;
+				ret = BootDelimiter.NACK;
 			}
 			else if (frame.Length < 2)
 			{
-				estest = BootDelimiter.NACK;
+				ret = BootDelimiter.NACK;
 			}
 			else if ((0x79 == frame[0]) && (0x79 == frame[1]))
 			{
-				estest = BootDelimiter.ACK;
+				ret = BootDelimiter.ACK;
 			}
 
-			return estest;
+			return ret;
 		}
 
 		public BootDelimiter SetPassword(uint password)
