@@ -107,19 +107,19 @@ namespace Gauge
             List<byte> reply = new() { f[0], f[1] };
             if (!Enum.IsDefined((ModbusRegister)reg))
                 reply = new() { f[0], (byte)(f[1] | 0x80), (byte)ModbusStatus.MODBUS_ERR_DATA_ADDRESS };
-            else if (f[1] == 0x03)
+            else if (f[1] == (byte)ModbusCommand.READ_HOLDING_REG)
             {
                 int count = ((ModbusRegister)reg).ToString().EndsWith("_HIGH") ? 2 : 1;
                 reply.Add((byte)(2 * count));
                 for (int r = reg; r < reg + count; r++)
                     reply.AddRange(new[] { (byte)(Registers[r] >> 8), (byte)Registers[r] });
             }
-            else if (f[1] == 0x06)
+            else if (f[1] == (byte)ModbusCommand.WRITE_SINGLE_REG)
             {
                 Registers[reg] = (ushort)(f[4] << 8 | f[5]);
                 reply = f.Take(6).ToList();
             }
-            else if (f[1] == 0x10)
+            else if (f[1] == (byte)ModbusCommand.WRITE_MULT_REG)
             {
                 for (int i = 0; i < f[5]; i++)
                     Registers[reg + i] = (ushort)(f[7 + 2 * i] << 8 | f[8 + 2 * i]);

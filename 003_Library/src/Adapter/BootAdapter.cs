@@ -37,7 +37,7 @@ namespace Protocol.Adapter
 
 			BootDelimiter ret = BootDelimiter.NACK;
 
-			frame[0] = 0x7F;
+			frame[0] = (byte)BootCommand.CMD_BOOT_ACK;
 
 			port.SetTimeout(ShortTime);
 
@@ -51,7 +51,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if (0x79 == frame[0])
+			else if ((byte)BootDelimiter.ACK == frame[0])
 			{
 				ret = BootDelimiter.ACK;
 			}
@@ -65,7 +65,7 @@ namespace Protocol.Adapter
 
 			BootDelimiter ret = BootDelimiter.NACK;
 
-			frame[0] = 0x00;
+			frame[0] = (byte)BootCommand.CMD_GET_COMMANDS;
 			frame[1] = 0xFF;
 
 			port.SetTimeout(ShortTime);
@@ -80,7 +80,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if ((0x79 != frame[0]) || (0x79 != frame[11]))
+			else if (((byte)BootDelimiter.ACK != frame[0]) || ((byte)BootDelimiter.ACK != frame[11]))
 			{
 				ret = BootDelimiter.NACK;
 			}
@@ -103,7 +103,7 @@ namespace Protocol.Adapter
 
 			byte[] frame = new byte[data.Length + 9];
 
-			frame[idx++] = 0x31;
+			frame[idx++] = (byte)BootCommand.CMD_SET_MEMORY;
 			frame[idx++] = 0xCE;
 			frame[idx++] = addr[3];
 			frame[idx++] = addr[2];
@@ -131,7 +131,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if ((0x79 == frame[0]) && (0x79 == frame[1]) && (0x79 == frame[2]))
+			else if (((byte)BootDelimiter.ACK == frame[0]) && ((byte)BootDelimiter.ACK == frame[1]) && ((byte)BootDelimiter.ACK == frame[2]))
 			{
 				ret = BootDelimiter.ACK;
 			}
@@ -147,7 +147,7 @@ namespace Protocol.Adapter
 
 			byte[] _page = BitConverter.GetBytes(page);
 
-			frame[0] = 0x44;
+			frame[0] = (byte)BootCommand.CMD_SET_ERASE;
 			frame[1] = 0xBB;
 			frame[2] = _page[3];
 			frame[3] = _page[2];
@@ -167,7 +167,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if ((0x79 == frame[0]) && (0x79 == frame[1]))
+			else if (((byte)BootDelimiter.ACK == frame[0]) && ((byte)BootDelimiter.ACK == frame[1]))
 			{
 				ret = BootDelimiter.ACK;
 			}
@@ -181,7 +181,7 @@ namespace Protocol.Adapter
 
 			BootDelimiter ret = BootDelimiter.NACK;
 
-			frame[0] = 0x44;
+			frame[0] = (byte)BootCommand.CMD_SET_ERASE;
 			frame[1] = 0xBB;
 			frame[2] = 0xFF;
 			frame[3] = 0xFF;
@@ -199,7 +199,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if ((0x79 == frame[0]) && (0x79 == frame[1]))
+			else if (((byte)BootDelimiter.ACK == frame[0]) && ((byte)BootDelimiter.ACK == frame[1]))
 			{
 				ret = BootDelimiter.ACK;
 			}
@@ -215,7 +215,7 @@ namespace Protocol.Adapter
 
 			byte[] _password = BitConverter.GetBytes(password);
 
-			frame[0] = 0xA1;
+			frame[0] = (byte)BootCommand.CMD_SET_PASSWORD;
 			frame[1] = 0x5E;
 			frame[2] = _password[3];
 			frame[3] = _password[2];
@@ -235,7 +235,7 @@ namespace Protocol.Adapter
 			{
 				ret = BootDelimiter.NACK;
 			}
-			else if ((0x79 == frame[0]) && (0x79 == frame[1]))
+			else if (((byte)BootDelimiter.ACK == frame[0]) && ((byte)BootDelimiter.ACK == frame[1]))
 			{
 				ret = BootDelimiter.ACK;
 			}

@@ -98,12 +98,12 @@ namespace Protocol.Adapter
 
 			byte[] frame = new byte[data.Length + 2];
 
-			frame[idx++] = 0x01;
+			frame[idx++] = (byte)DDADelimiters.SOH;
 
 			foreach(byte b in data)
 				frame[idx++] = b;
 
-			frame[idx++] = 0x04;
+			frame[idx++] = (byte)DDADelimiters.EOT;
 
 			frame = port.SendData(frame, 500);
 			

@@ -139,7 +139,7 @@ namespace Protocol.Adapter
 			byte[] frame = new byte[8];
 
 			frame[idx++] = address;
-			frame[idx++] = 0x03;
+			frame[idx++] = (byte)Enumerations.ModbusCommand.READ_HOLDING_REG;
 			frame[idx++] = (byte)((ushort)reg >> 8);
 			frame[idx++] = (byte)((ushort)reg);
 
@@ -167,7 +167,7 @@ namespace Protocol.Adapter
 				frame = new byte[8];
 
 				frame[idx++] = address;
-				frame[idx++] = 0x06;
+				frame[idx++] = (byte)Enumerations.ModbusCommand.WRITE_SINGLE_REG;
 
 				frame[idx++] = (byte)((ushort)reg >> 8);
 				frame[idx++] = (byte)((ushort)reg);
@@ -180,13 +180,13 @@ namespace Protocol.Adapter
 				frame = new byte[13];
 
 				frame[idx++] = address;
-				frame[idx++] = 0x10;
+				frame[idx++] = (byte)Enumerations.ModbusCommand.WRITE_MULT_REG;
 
 				frame[idx++] = (byte)((ushort)reg >> 8);
 				frame[idx++] = (byte)((ushort)reg);
 
 				frame[idx++] = 0x00;
-				frame[idx++] = (byte)0x02;
+				frame[idx++] = 0x02;
 				frame[idx++] = 0x04;
 
 				frame[idx++] = (byte)(value >> 24);
