@@ -132,8 +132,7 @@ namespace Protocol
 				Flush();
 				if (Transmit(frame) > 0)
 				{
-					frame = Receive();
-				    return frame;
+					return Receive();
 				}
 				else
 				{

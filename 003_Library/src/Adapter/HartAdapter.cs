@@ -33,7 +33,7 @@ namespace Protocol.Adapter
 
 		public HartResponse SendCommand0(ref byte[] payload, byte address, uint resp)
 		{
-			HartResponse hart;
+			HartResponse hartReply;
 			byte[] ret;
 			byte[] frame = new byte[10] { 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0x02, 0x00 , 0x00, 0x00, 0x00 };
 
@@ -41,22 +41,20 @@ namespace Protocol.Adapter
 
 			frame[9] = (byte)(0x82 ^ address);
 
-			ret = frame;
-
-			ret = port.SendData(ret, resp);
+			ret = port.SendData(frame, resp);
 
 			if (null != ret)
 			{
-				hart = ValidateFrame(ref ret);
+				hartReply = ValidateFrame(ref ret);
 
 				payload = ret;
 			}
 			else
 			{
-				hart = HartResponse.BUSY;
+				hartReply = HartResponse.BUSY;
 			}
 
-			return hart;
+			return hartReply;
 		}
 
 		public HartResponse SendCommand(ushort preambles, uint did, uint uid, HartCommand reg, ref byte[] payload, uint resp)
@@ -90,9 +88,7 @@ namespace Protocol.Adapter
 
 			frame[idx++] = CalcCheckSum(preambles, (ushort)(frame.Length - 1), frame);
 
-			ret = frame;
-
-			ret = port.SendData(ret, resp);
+			ret = port.SendData(frame, resp);
 
 			if (null != ret)
 			{
