@@ -522,8 +522,7 @@ namespace LP_FieldSetup
          */
         static public Boolean IsCommError()
         {
-            Boolean blErr = false;
-            return blErr;
+            return false;
         }
         #endregion
 

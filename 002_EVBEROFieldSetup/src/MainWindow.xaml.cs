@@ -349,8 +349,8 @@ namespace LP_FieldSetup
         {
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                LP_FieldSetup.Controls.FlashStatusControl.GetControl().StatusText.Text = ((float)(size - count) / (float)1000).ToString("F") +
-                    " KB of " + ((float)size / (float)1000).ToString("F") + " KB";
+                LP_FieldSetup.Controls.FlashStatusControl.GetControl().StatusText.Text = ((size - count) / 1000).ToString("F") +
+                    " KB of " + (size / 1000).ToString("F") + " KB";
                 
                 LP_FieldSetup.Controls.FlashStatusControl.GetControl().FlashPercentText.Text = ((uint)((size - count) / size * 100)).ToString() + " %";
             }));
@@ -360,7 +360,7 @@ namespace LP_FieldSetup
         {
             this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                LP_FieldSetup.Controls.FlashStatusControl.GetControl().SizeText.Text = ((float)size / (float)1000).ToString("F") + " KB";
+                LP_FieldSetup.Controls.FlashStatusControl.GetControl().SizeText.Text = (size / 1000).ToString("F") + " KB";
             }));
         }
 

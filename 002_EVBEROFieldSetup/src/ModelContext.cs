@@ -126,7 +126,7 @@ namespace LP_FieldSetup
                 if (data.Number <= 200)
                 {
                     IsConfigurationChanged = true;
-                    NumStrapEntries = (uint)data.Number;
+                    NumStrapEntries = data.Number;
                     
                     Request(null);
                 }

@@ -423,7 +423,7 @@ namespace LP_FieldSetup.Controls
             // product high alarm
             if ((d.ProductHighAlarm <= 2147483.0) && (d.ProductHighAlarm >= -2147483.0))
             {
-                ProductHighValue.Text = (d.ProductHighAlarm / (float)DeltaScaling).ToString("N1");
+                ProductHighValue.Text = (d.ProductHighAlarm / DeltaScaling).ToString("N1");
                 ProductHighCheckbox.IsChecked = true;
                 ProductHighValue.IsEnabled = true;
                 ProductHighUnits.IsEnabled = true;
@@ -440,7 +440,7 @@ namespace LP_FieldSetup.Controls
             // product low alarm
             if ((d.ProductLowAlarm <= 2147483.0) && (d.ProductLowAlarm >= -2147483.0))
             {
-                ProductLowValue.Text = (d.ProductLowAlarm / (float)DeltaScaling).ToString("N1");
+                ProductLowValue.Text = (d.ProductLowAlarm / DeltaScaling).ToString("N1");
                 ProductLowCheckbox.IsChecked = true;
                 ProductLowValue.IsEnabled = true;
                 ProductLowUnits.IsEnabled = true;
@@ -457,7 +457,7 @@ namespace LP_FieldSetup.Controls
             // interface high alarm
             if ((d.InterfaceHighAlarm <= 2147483.0) && (d.InterfaceHighAlarm >= -2147483.0))
             {
-                InterfaceHighValue.Text = (d.InterfaceHighAlarm / (float)DeltaScaling).ToString("N1");
+                InterfaceHighValue.Text = (d.InterfaceHighAlarm / DeltaScaling).ToString("N1");
                 InterfaceHighCheckbox.IsChecked = true;
                 InterfaceHighValue.IsEnabled = true;
                 InterfaceHighUnits.IsEnabled = true;
@@ -475,7 +475,7 @@ namespace LP_FieldSetup.Controls
             // interface low alarm
             if ((d.InterfaceLowAlarm <= 2147483.0) && (d.InterfaceLowAlarm >= -2147483.0))
             {
-                InterfaceLowValue.Text = (d.InterfaceLowAlarm / (float)DeltaScaling).ToString("N1");
+                InterfaceLowValue.Text = (d.InterfaceLowAlarm / DeltaScaling).ToString("N1");
                 InterfaceLowCheckbox.IsChecked = true;
                 InterfaceLowValue.IsEnabled = true;
                 InterfaceLowUnits.IsEnabled = true;
@@ -492,7 +492,7 @@ namespace LP_FieldSetup.Controls
             // roof high alarm
             if ((d.RoofHighAlarm <= 2147483.0) && (d.RoofHighAlarm >= -2147483.0))
             {
-                RoofHighValue.Text = (d.RoofHighAlarm / (float)DeltaScaling).ToString("N1");
+                RoofHighValue.Text = (d.RoofHighAlarm / DeltaScaling).ToString("N1");
                 RoofHighCheckbox.IsChecked = true;
                 RoofHighValue.IsEnabled = true;
                 RoofHighUnits.IsEnabled = true;
@@ -511,7 +511,7 @@ namespace LP_FieldSetup.Controls
             // roof low alarm
             if ((d.RoofLowAlarm <= 2147483.0) && (d.RoofLowAlarm >= -2147483.0))
             {
-                RoofLowValue.Text = (d.RoofLowAlarm / (float)DeltaScaling).ToString("N1");
+                RoofLowValue.Text = (d.RoofLowAlarm / DeltaScaling).ToString("N1");
                 RoofLowCheckbox.IsChecked = true;
                 RoofLowValue.IsEnabled = true;
                 RoofLowUnits.IsEnabled = true;

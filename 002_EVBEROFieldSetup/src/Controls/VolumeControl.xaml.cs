@@ -181,17 +181,17 @@ namespace LP_FieldSetup.Controls
                 this.SubHeading.Text = "Device volume in " + Converter.VolumeUnitConverter.Convert(d.VolumeUnits);
                 this.MassUnits = d.MassUnits;
                 this.GOVPValue.Text = d.GOVP.ToString() + " " + Converter.VolumeUnitConverter.ConvertShort(d.VolumeUnits);
-                this.GOVP = (Single)d.GOVP;
+                this.GOVP = d.GOVP;
                 this.GOVIValue.Text = d.GOVI.ToString() + " " + Converter.VolumeUnitConverter.ConvertShort(d.VolumeUnits);
-                this.GOVI = (Single)d.GOVI;
+                this.GOVI = d.GOVI;
                 this.GOVTValue.Text = d.GOVT.ToString() + " " + Converter.VolumeUnitConverter.ConvertShort(d.VolumeUnits);
-                this.GOVT = (Single)d.GOVT;
+                this.GOVT = d.GOVT;
                 this.GOVUValue.Text = d.GOVU.ToString() + " " + Converter.VolumeUnitConverter.ConvertShort(d.VolumeUnits);
-                this.GOVU = (Single)d.GOVU;
+                this.GOVU = d.GOVU;
                 this.NSVPValue.Text = d.NSVP.ToString() + " " + Converter.VolumeUnitConverter.ConvertShort(d.VolumeUnits);
-                this.NSVP = (Single)d.NSVP;
+                this.NSVP = d.NSVP;
                 this.MassValue.Text = d.Mass.ToString() + " " + Converter.MassUnitConverter.ConvertShort(d.MassUnits);
-                this.Mass = (Single)d.Mass;                
+                this.Mass = d.Mass;                
                 this.UpdateLineGraphData(); 
             }), data);
         }
