@@ -123,7 +123,7 @@ namespace LP_FieldSetup
         {
             if (NumStrapEntries != data.Number)
             {
-                if (data.Number <= 200)
+                if (data.Number <= LLDevice.VolumeStrappingTableData.MaxEntries)
                 {
                     IsConfigurationChanged = true;
                     NumStrapEntries = data.Number;

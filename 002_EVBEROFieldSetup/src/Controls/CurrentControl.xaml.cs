@@ -45,21 +45,21 @@ namespace LP_FieldSetup.Controls
             InitializeComponent();
 
             // The controls need to be added to an array
-            Controls[0] = Analog1;
-            Controls[1] = Analog2;
+            Controls[Loop1LineIndex] = Analog1;
+            Controls[Loop2LineIndex] = Analog2;
 
-            _data[0] = new Library.ChartData() { Category = "LOOP1", Number = 0 };
-            _data[1] = new Library.ChartData() { Category = "LOOP2", Number = 0 };
+            _data[Loop1LineIndex] = new Library.ChartData() { Category = "LOOP1", Number = 0 };
+            _data[Loop2LineIndex] = new Library.ChartData() { Category = "LOOP2", Number = 0 };
 
-            _series[0] = new Library.ChartSeries()
+            _series[Loop1LineIndex] = new Library.ChartSeries()
             {
                 DisplayName = "Analog",
-                Items = new ObservableCollection<Library.ChartData> { _data[0] }
+                Items = new ObservableCollection<Library.ChartData> { _data[Loop1LineIndex] }
             };
-            _series[1] = new Library.ChartSeries()
+            _series[Loop2LineIndex] = new Library.ChartSeries()
             {
                 DisplayName = "Analog",
-                Items = new ObservableCollection<Library.ChartData> { _data[1] }
+                Items = new ObservableCollection<Library.ChartData> { _data[Loop2LineIndex] }
             };
 
             ResetBarGraph();
@@ -192,11 +192,11 @@ namespace LP_FieldSetup.Controls
 
             Dispatcher.BeginInvoke(new Action<LLDevice.CurrentData>((d) =>
             {
-                _data[0].Number = (float)Math.Round((double)currentData.LoopCurrent1, 3);
-                _data[1].Number = (float)Math.Round((double)currentData.LoopCurrent2, 3);
+                _data[Loop1LineIndex].Number = (float)Math.Round((double)currentData.LoopCurrent1, 3);
+                _data[Loop2LineIndex].Number = (float)Math.Round((double)currentData.LoopCurrent2, 3);
 
-                Controls[0].DisplayValue = (int)currentData.LoopPercent1;
-                Controls[1].DisplayValue = (int)currentData.LoopPercent2;
+                Controls[Loop1LineIndex].DisplayValue = (int)currentData.LoopPercent1;
+                Controls[Loop2LineIndex].DisplayValue = (int)currentData.LoopPercent2;
             }), new object[] { currentData });
         }
 
@@ -223,7 +223,7 @@ namespace LP_FieldSetup.Controls
 
             if (IsLoop1Shown)
             {
-                model.Series.Add(_series[0]);
+                model.Series.Add(_series[Loop1LineIndex]);
                 ResourceDictionary loop1Colors = new ResourceDictionary();
                 loop1Colors.Add("LOOP1ColorDictionary", (SolidColorBrush)FindResource("Analog1FillColor"));
                 AnalogBarChart.Palette.Add(loop1Colors);
@@ -231,7 +231,7 @@ namespace LP_FieldSetup.Controls
 
             if (IsLoop2Shown)
             {
-                model.Series.Add(_series[1]);
+                model.Series.Add(_series[Loop2LineIndex]);
                 ResourceDictionary loop2Colors = new ResourceDictionary();
                 loop2Colors.Add("LOOP2ColorDictionary", (SolidColorBrush)FindResource("Analog2FillColor"));
                 AnalogBarChart.Palette.Add(loop2Colors);
@@ -252,8 +252,8 @@ namespace LP_FieldSetup.Controls
                 {
                     IsLoop1Shown = true;
                     ResetBarGraph();
-                    Controls[0].Visibility = Visibility.Visible;
-                    Controls[0].GaugeForeground = ((SolidColorBrush)FindResource("Analog1Color")).Color;
+                    Controls[Loop1LineIndex].Visibility = Visibility.Visible;
+                    Controls[Loop1LineIndex].GaugeForeground = ((SolidColorBrush)FindResource("Analog1Color")).Color;
                 }
             }
             else
@@ -262,7 +262,7 @@ namespace LP_FieldSetup.Controls
                 {
                     IsLoop1Shown = false;
                     ResetBarGraph();
-                    Controls[0].Visibility = Visibility.Collapsed;
+                    Controls[Loop1LineIndex].Visibility = Visibility.Collapsed;
                 }
             }
 
@@ -276,8 +276,8 @@ namespace LP_FieldSetup.Controls
                 {
                     IsLoop2Shown = true;
                     ResetBarGraph();
-                    Controls[1].Visibility = Visibility.Visible;
-                    Controls[1].GaugeForeground = ((SolidColorBrush)FindResource("Analog2Color")).Color;
+                    Controls[Loop2LineIndex].Visibility = Visibility.Visible;
+                    Controls[Loop2LineIndex].GaugeForeground = ((SolidColorBrush)FindResource("Analog2Color")).Color;
                 }
             }
             else
@@ -286,23 +286,23 @@ namespace LP_FieldSetup.Controls
                 {
                     IsLoop2Shown = false;
                     ResetBarGraph();
-                    Controls[1].Visibility = Visibility.Collapsed;
+                    Controls[Loop2LineIndex].Visibility = Visibility.Collapsed;
                 }
             }
 
             if (config.TemperatureEnabled)
             {
-                Controls[0].OuterDiameter = 50;
-                Controls[1].OuterDiameter = 50;
-                Controls[0].GaugeThickness = 5;
-                Controls[1].GaugeThickness = 5;
+                Controls[Loop1LineIndex].OuterDiameter = 50;
+                Controls[Loop2LineIndex].OuterDiameter = 50;
+                Controls[Loop1LineIndex].GaugeThickness = 5;
+                Controls[Loop2LineIndex].GaugeThickness = 5;
             }
             else
             {
-                Controls[0].OuterDiameter = 80;
-                Controls[1].OuterDiameter = 80;
-                Controls[0].GaugeThickness = 15;
-                Controls[1].GaugeThickness = 15;
+                Controls[Loop1LineIndex].OuterDiameter = 80;
+                Controls[Loop2LineIndex].OuterDiameter = 80;
+                Controls[Loop1LineIndex].GaugeThickness = 15;
+                Controls[Loop2LineIndex].GaugeThickness = 15;
             }
         }
 

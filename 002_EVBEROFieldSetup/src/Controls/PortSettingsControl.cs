@@ -128,7 +128,7 @@ namespace LP_FieldSetup.Controls
         {
             int address = AppSettings.Default.DeviceAddress;
 
-            if (0 == this.ProtocolComboBox.SelectedIndex)
+            if ((int)ProtocolType.Modbus == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressComboBox.ItemsSource = (ArrayList)this.FindResource("ModbusAddressStrings");
                 if (address > 0 && address < 248)
@@ -140,7 +140,7 @@ namespace LP_FieldSetup.Controls
                 this.PortTextBlock.Visibility = Visibility.Visible;
                 this.PortComboBox.Visibility = Visibility.Visible;
             }
-            else if (2 == this.ProtocolComboBox.SelectedIndex)
+            else if ((int)ProtocolType.HART == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressComboBox.ItemsSource = (ArrayList)this.FindResource("HartAddressStrings");
                 if (address > -1 && address < 256)
@@ -152,7 +152,7 @@ namespace LP_FieldSetup.Controls
                 this.PortTextBlock.Visibility = Visibility.Visible;
                 this.PortComboBox.Visibility = Visibility.Visible;
             }
-            else if (5 == this.ProtocolComboBox.SelectedIndex)
+            else if ((int)ProtocolType.SIL == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressComboBox.ItemsSource = (ArrayList)this.FindResource("HartAddressStrings");
                 if (address > -1 && address < 256)
@@ -164,7 +164,7 @@ namespace LP_FieldSetup.Controls
                 this.PortTextBlock.Visibility = Visibility.Visible;
                 this.PortComboBox.Visibility = Visibility.Visible;
             }
-            else if (1 == this.ProtocolComboBox.SelectedIndex)
+            else if ((int)ProtocolType.DDA == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressComboBox.ItemsSource = (ArrayList)this.FindResource("DDAAddressStrings");
                 if (address > 191 && address < 256)
@@ -176,7 +176,7 @@ namespace LP_FieldSetup.Controls
                 this.PortTextBlock.Visibility = Visibility.Visible;
                 this.PortComboBox.Visibility = Visibility.Visible;
             }
-            else if (4 == this.ProtocolComboBox.SelectedIndex)
+            else if ((int)ProtocolType.USTD == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressComboBox.ItemsSource = (ArrayList)this.FindResource("DDAAddressStrings");
                 if (address > 191 && address < 256)
@@ -188,7 +188,7 @@ namespace LP_FieldSetup.Controls
                 this.PortTextBlock.Visibility = Visibility.Visible;
                 this.PortComboBox.Visibility = Visibility.Visible;
             }
-            else if (3 == this.ProtocolComboBox.SelectedIndex)
+            else if ((int)ProtocolType.Boot == this.ProtocolComboBox.SelectedIndex)
             {
                 this.AddressTextBlock.Visibility = Visibility.Hidden;
                 this.AddressComboBox.Visibility = Visibility.Hidden;

@@ -49,8 +49,8 @@ namespace LP_FieldSetup.Controls
         // How to determine if something changes
         private bool IsNumEntriesDirty = false;
         private bool IsStrappingTableDirty = false;
-        private bool[] IsPositionDirty = new bool[200];
-        private bool[] IsVolumeDirty = new bool[200];
+        private bool[] IsPositionDirty = new bool[LLDevice.VolumeStrappingTableData.MaxEntries];
+        private bool[] IsVolumeDirty = new bool[LLDevice.VolumeStrappingTableData.MaxEntries];
         // Data model containing voulume configuration
         private LLDevice.DeviceDataModel dataModel;
 
@@ -836,7 +836,7 @@ namespace LP_FieldSetup.Controls
             this.Dispatcher.BeginInvoke((Action)
                 delegate()
                 {
-                    for (int i = 0; i < 200; ++i)
+                    for (int i = 0; i < LLDevice.VolumeStrappingTableData.MaxEntries; ++i)
                     {
                         if (i < NumberOfStrappingEntries)
                         {
