@@ -227,7 +227,7 @@ namespace LP_FieldSetup.Controls
         public void GetConfigurationData(ref LLDevice.ConfigurationData data)
         {
             LLDevice.ConfigurationData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.ConfigurationData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.ConfigurationData>((d) =>
             {
                 uint value = 0;
                 if (uint.TryParse(this.ConfigurationValue.Text, out value))
@@ -251,7 +251,7 @@ namespace LP_FieldSetup.Controls
         public void GetCurrentConfigData(ref LLDevice.CurrentConfigData data)
         {
             LLDevice.CurrentConfigData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.CurrentConfigData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.CurrentConfigData>((d) =>
             {
                 float value = 0.0f;
                 if (float.TryParse(this.ProductZeroValue.Text, out value))
@@ -307,7 +307,7 @@ namespace LP_FieldSetup.Controls
         public void GetLevelData(ref LLDevice.LevelData data)
         {
             LLDevice.LevelData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.LevelData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.LevelData>((d) =>
             {
                 uint value = 0;
                 copy.Mode = 0;
@@ -338,7 +338,7 @@ namespace LP_FieldSetup.Controls
         public void GetSignalData(ref LLDevice.SignalData data)
         {
             LLDevice.SignalData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.SignalData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.SignalData>((d) =>
             {
                 uint value = 0;
                 float fvalue = 0;
@@ -386,7 +386,7 @@ namespace LP_FieldSetup.Controls
         public void GetTempSettingsData(ref LLDevice.TempSettingsData data)
         {
             LLDevice.TempSettingsData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.TempSettingsData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.TempSettingsData>((d) =>
             {
                 uint value = 0;
                 float fvalue = 0;
@@ -604,7 +604,7 @@ namespace LP_FieldSetup.Controls
         public void GetVolumeConfigData(ref LLDevice.VolumeConfigData data)
         {
             LLDevice.VolumeConfigData copy = data;
-            this.Dispatcher.Invoke(new Action<LLDevice.VolumeConfigData>((param0) =>
+            this.Dispatcher.Invoke(new Action<LLDevice.VolumeConfigData>((d) =>
             {
                 uint value = 0;
                 float flvalue = 0;
@@ -697,7 +697,7 @@ namespace LP_FieldSetup.Controls
             this.Configuration = new Library.Enumeration.DeviceConfiguration(data.Configuration);
             InitializeAddress((int)data.Address);
             LLDevice.ConfigurationData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.ConfigurationData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.ConfigurationData>((d) =>
             {
                 SetTextValue(copy.Configuration.ToString(), ConfigurationValue);
                 SetTextValue(copy.ToString(), SerialNumberValue);
@@ -708,7 +708,7 @@ namespace LP_FieldSetup.Controls
         public void SetSignalData(ref LLDevice.SignalData data)
         {
             LLDevice.SignalData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.SignalData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.SignalData>((d) =>
             {
                 SetTextValue(copy.Gradient.ToString(), GradientValue);
                 SetTextValue(copy.Gain.ToString(), GainValue);
@@ -723,7 +723,7 @@ namespace LP_FieldSetup.Controls
         public void SetLevelData(ref LLDevice.LevelData data)
         {
             LLDevice.LevelData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.LevelData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.LevelData>((d) =>
             {
                 SetTextValue(copy.Units.ToString(), LenUnitsValue);
                 HandleOffset0(ref copy);
@@ -741,7 +741,7 @@ namespace LP_FieldSetup.Controls
         public void SetTempSettingsData(ref LLDevice.TempSettingsData data)
         {
             LLDevice.TempSettingsData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.TempSettingsData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.TempSettingsData>((d) =>
             {
                 SetTextValue(copy.Units.ToString(), TempUnitsValue);
                 SetTextValue(copy.Number.ToString(), NumSensorsValue);
@@ -816,7 +816,7 @@ namespace LP_FieldSetup.Controls
         public void SetVolumeConfigData(ref LLDevice.VolumeConfigData data)
         {
             LLDevice.VolumeConfigData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.VolumeConfigData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.VolumeConfigData>((d) =>
             {
                 SetTextValue(copy.MassUnits.ToString(), MassUnitsValue);
                 SetTextValue(copy.DensityUnits.ToString(), DensityUnitsValue);
@@ -835,7 +835,7 @@ namespace LP_FieldSetup.Controls
         public void SetCurrentConfigData(ref LLDevice.CurrentConfigData data)
         {
             LLDevice.CurrentConfigData copy = data;
-            this.Dispatcher.BeginInvoke(new Action<LLDevice.CurrentConfigData>((param0) =>
+            this.Dispatcher.BeginInvoke(new Action<LLDevice.CurrentConfigData>((d) =>
             {
                 SetTextValue(copy.ProductZero.ToString(), ProductZeroValue);
                 SetTextValue(copy.ProductSpan.ToString(), ProductSpanValue);

@@ -100,18 +100,18 @@ namespace LP_FieldSetup.Controls {
         }
 
         public void SetFaultData( ref LLDevice.FaultData data ) {
-            Dispatcher.BeginInvoke( new Action<LLDevice.FaultData>( delegate( LLDevice.FaultData param0 ) {
+            Dispatcher.BeginInvoke( new Action<LLDevice.FaultData>( delegate( LLDevice.FaultData faults ) {
                 if( ProtocolType.SIL == Type ) {
-                    UpdateFaultsSIL( param0.Flags );
+                    UpdateFaultsSIL( faults.Flags );
                 } else {
-                    UpdateFaults( param0.Flags );
+                    UpdateFaults( faults.Flags );
                 }
             } ), data );
         }
 
         public void SetAlarmData( ref LLDevice.AlarmData data ) {
-            Dispatcher.BeginInvoke( new Action<LLDevice.AlarmData>( delegate( LLDevice.AlarmData param0 ) {
-                UpdateAlarms( param0.Flags );
+            Dispatcher.BeginInvoke( new Action<LLDevice.AlarmData>( delegate( LLDevice.AlarmData alarms ) {
+                UpdateAlarms( alarms.Flags );
             } ), data );
         }
 
@@ -173,9 +173,9 @@ namespace LP_FieldSetup.Controls {
         }
 
         public void SetConfigurationData( ref LLDevice.ConfigurationData data ) {
-            Dispatcher.BeginInvoke( new Action<LLDevice.ConfigurationData>(( LLDevice.ConfigurationData param0 ) => {
-                SerialNumberTextBlock.Content = param0.ToString();
-                VersionTextBlock.Content = param0.SWRevision.ToString( "N2" );
+            Dispatcher.BeginInvoke( new Action<LLDevice.ConfigurationData>(( LLDevice.ConfigurationData configuration ) => {
+                SerialNumberTextBlock.Content = configuration.ToString();
+                VersionTextBlock.Content = configuration.SWRevision.ToString( "N2" );
             }), data);
         }
 
