@@ -2851,8 +2851,8 @@ namespace Protocol.Device
         {
             bool retVal = false;
             DataField curField;
+            uint interceptIdx = 0;
             uint slopeIdx = 0;
-            uint capIdx = 0;
             uint curValue = 0;
 
             byte[] frame = ((DDAAdapter)Adapter).ReadRegister((byte)DeviceAddress, DDARegister.CMD_GET_TEMP_CORRECTION_FACTORS, RESP_BYTES);
@@ -2866,21 +2866,21 @@ namespace Protocol.Device
                     args.Value = (uint)(value[idx] * TEMP_CORRECT_PRECISION);
                     if (0 == idx % 2)
                     {
-                        // This is a slope offset
+                        // This is an intercept
                         if ((idx >> 1) + 25 == index)
                         {
                             curValue = args.Value;
                         }
-                        curField = (DataField)((int)DataField.TEMP_INT_1 + slopeIdx++);
+                        curField = (DataField)((int)DataField.TEMP_INT_1 + interceptIdx++);
                     }
                     else
                     {
-                        // This is a cap offset
+                        // This is a slope
                         if ((idx >> 1) == index)
                         {
                             curValue = args.Value;
                         }
-                        curField = (DataField)((int)DataField.TEMP_SLP_1 + capIdx++);
+                        curField = (DataField)((int)DataField.TEMP_SLP_1 + slopeIdx++);
                     }
                     retVal = DatabaseInsert(curField, args);
                 }

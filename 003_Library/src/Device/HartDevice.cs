@@ -593,14 +593,14 @@ namespace Protocol.Device
             bool status = false;
 
             uint units = 0;
-            uint numReadings = 0;
+            uint offset0 = 0;
             uint offset1 = 0;
             uint offset2 = 0;
             uint offset3 = 0;
 
             DataBaseArgs dbArgs = new DataBaseArgs();
 
-            numReadings = ((HartDeviceArgs)args).Value;
+            offset0 = ((HartDeviceArgs)args).Value;
 
             dbArgs.field = DataField.LEN_UNIT;
             status = Data.Select(ref dbArgs);
@@ -633,7 +633,7 @@ namespace Protocol.Device
             {
                 offset3 = dbArgs.value;
 
-                status = WriteOffset((byte)units, numReadings, offset1, offset2, offset3, (HartDeviceArgs)args);
+                status = WriteOffset((byte)units, offset0, offset1, offset2, offset3, (HartDeviceArgs)args);
             }
 
             return status;
@@ -644,7 +644,7 @@ namespace Protocol.Device
             bool status = false;
 
             uint units = 0;
-            uint numReadings = 0;
+            uint offset0 = 0;
             uint offset1 = 0;
             uint offset2 = 0;
             uint offset3 = 0;
@@ -666,7 +666,7 @@ namespace Protocol.Device
 
             if (status)
             {
-                numReadings = dbArgs.value;
+                offset0 = dbArgs.value;
 
                 dbArgs.field = DataField.OFFSET_2;
                 status = Data.Select(ref dbArgs);
@@ -684,7 +684,7 @@ namespace Protocol.Device
             {
                 offset3 = dbArgs.value;
 
-                status = WriteOffset((byte)units, numReadings, offset1, offset2, offset3, (HartDeviceArgs)args);
+                status = WriteOffset((byte)units, offset0, offset1, offset2, offset3, (HartDeviceArgs)args);
             }
 
             return status;
@@ -695,7 +695,7 @@ namespace Protocol.Device
             bool status = false;
 
             uint units = 0;
-            uint numReadings = 0;
+            uint offset0 = 0;
             uint offset1 = 0;
             uint offset2 = 0;
             uint offset3 = 0;
@@ -716,7 +716,7 @@ namespace Protocol.Device
 
             if (status)
             {
-                numReadings = dbArgs.value;
+                offset0 = dbArgs.value;
 
                 dbArgs.field = DataField.OFFSET_1;
                 status = Data.Select(ref dbArgs);
@@ -733,7 +733,7 @@ namespace Protocol.Device
             if (status)
             {
                 offset3 = dbArgs.value;
-                status = WriteOffset((byte)units, numReadings, offset1, offset2, offset3, (HartDeviceArgs)args);
+                status = WriteOffset((byte)units, offset0, offset1, offset2, offset3, (HartDeviceArgs)args);
             }
 
             return status;
@@ -875,21 +875,21 @@ namespace Protocol.Device
         {
             bool status = false;
             byte[] payload = new byte[15];
-            ushort gradient = 0;
+            ushort configuration = 0;
             DataBaseArgs dbArgs = new DataBaseArgs();
 
-            uint configuration = ((HartDeviceArgs)args).Value;
+            uint gradient = ((HartDeviceArgs)args).Value;
 
             dbArgs.field = DataField.CONFIGURATION;
 
             status = Data.Select(ref dbArgs);
             if (status)
             {
-                gradient = (ushort)dbArgs.value;
+                configuration = (ushort)dbArgs.value;
 
-                payload[0] = (byte)(gradient);
-                payload[1] = (byte)(gradient >> 8);
-                OutputUintToFloat(ref payload, configuration, 2, GRADIENT_PRECISION);
+                payload[0] = (byte)(configuration);
+                payload[1] = (byte)(configuration >> 8);
+                OutputUintToFloat(ref payload, gradient, 2, GRADIENT_PRECISION);
                 status = WriteParameter(HartCommand.WRITE_INSTRUMENT_CONFIG, ref payload, (HartDeviceArgs)args);
                 if (status)
                     DecodeCommand128((HartDeviceArgs)args, payload);
@@ -3267,8 +3267,8 @@ namespace Protocol.Device
             bool status = false;
             byte units = 0;
             uint offset = ((HartDeviceArgs)args).Value; ;
-            uint intercept = 0;
             uint slope = 0;
+            uint intercept = 0;
 
             DataBaseArgs dbArgs = new DataBaseArgs();
             offset = ((HartDeviceArgs)args).Value;
@@ -3286,7 +3286,7 @@ namespace Protocol.Device
 
             if (status)
             {
-                intercept = dbArgs.value;
+                slope = dbArgs.value;
 
                 dbArgs.field = DataField.TEMP_INT_1;
                 status = Data.Select(ref dbArgs);
@@ -3294,9 +3294,9 @@ namespace Protocol.Device
 
             if (status)
             {
-                slope = dbArgs.value;
+                intercept = dbArgs.value;
 
-                status = WriteTempSensorSettings(units, offset, intercept, slope, (HartDeviceArgs)args);
+                status = WriteTempSensorSettings(units, offset, slope, intercept, (HartDeviceArgs)args);
             }
 
             return status;

@@ -645,15 +645,15 @@ namespace Protocol.Device
             bool status = false;
 
             uint units = 0;
-            uint mins = 0;
             uint offset0 = 0;
             uint offset1 = 0;
             uint offset2 = 0;
+            uint offset3 = 0;
 
             DataBaseArgs dbArgs = new DataBaseArgs();
 
             // Get value
-            mins = ((HartDeviceArgs)args).Value;
+            offset0 = ((HartDeviceArgs)args).Value;
 
             // Get the LengthUnits
             dbArgs.field = DataField.LEN_UNIT;
@@ -668,23 +668,23 @@ namespace Protocol.Device
             }
             if (status)
             {
-                offset0 = dbArgs.value;
+                offset1 = dbArgs.value;
 
                 dbArgs.field = DataField.OFFSET_2;
                 status = Data.Select(ref dbArgs);
             }
             if (status)
             {
-                offset1 = dbArgs.value;
+                offset2 = dbArgs.value;
 
                 dbArgs.field = DataField.OFFSET_3;
                 status = Data.Select(ref dbArgs);
             }
             if (status)
             {
-                offset2 = dbArgs.value;
+                offset3 = dbArgs.value;
 
-                status = WriteOffset((byte)units, mins, offset0, offset1, offset2, (HartDeviceArgs)args);
+                status = WriteOffset((byte)units, offset0, offset1, offset2, offset3, (HartDeviceArgs)args);
             }
 
             // Return status
@@ -1686,7 +1686,7 @@ namespace Protocol.Device
 
             // Get the data to write the offsets
             byte units = 0;
-            uint minDelta = 0;
+            uint delta0 = 0;
             uint delta1 = 0;
             uint delta2 = 0;
             uint delta3 = 0;
@@ -1694,7 +1694,7 @@ namespace Protocol.Device
             DataBaseArgs dbArgs = new DataBaseArgs();
 
             // Get value
-            minDelta = ((HartDeviceArgs)args).Value;
+            delta0 = ((HartDeviceArgs)args).Value;
 
             // Get the LengthUnits
             dbArgs.field = DataField.LEN_UNIT;
@@ -1725,7 +1725,7 @@ namespace Protocol.Device
             {
                 delta3 = (ushort)dbArgs.value;
 
-                status = WritePositionDeltas(units, minDelta, delta1, delta2, delta3, (HartDeviceArgs)args);
+                status = WritePositionDeltas(units, delta0, delta1, delta2, delta3, (HartDeviceArgs)args);
             }
 
             // Return status

@@ -2215,8 +2215,8 @@ namespace Protocol.Device
         {
             bool IsSuccessful = false;
             DataField field;
-            uint length = 0;
-            uint length2 = 0;
+            uint interceptIdx = 0;
+            uint slopeIdx = 0;
             uint value = 0;
             byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_GET_TEMP_CORRECTION_FACTORS, RESP_BYTES);
             float[] decodeValue = DecodeMultipleValue(args, response);
@@ -2231,7 +2231,7 @@ namespace Protocol.Device
                         {
                             value = args.Value;
                         }
-                        field = (DataField)(DataField.TEMP_INT_1 + (byte)length++);
+                        field = (DataField)(DataField.TEMP_INT_1 + (byte)interceptIdx++);
                     }
                     else
                     {
@@ -2239,7 +2239,7 @@ namespace Protocol.Device
                         {
                             value = args.Value;
                         }
-                        field = (DataField)(DataField.TEMP_SLP_1 + (byte)length2++);
+                        field = (DataField)(DataField.TEMP_SLP_1 + (byte)slopeIdx++);
                     }
                     IsSuccessful =  DatabaseInsert(field, args);
                 }
