@@ -29,11 +29,11 @@ namespace Protocol.Device {
         }
 
         public bool EraseApplication(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.EraseApplicationTransmitHandler(args);
+                ret = this.EraseApplicationTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool EraseApplicationTransmitHandler(object args) {
@@ -42,11 +42,11 @@ namespace Protocol.Device {
         }
 
         public bool ErasePage(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.ErasePageTransmitHandler(args);
+                ret = this.ErasePageTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool ErasePageTransmitHandler(object args) {
@@ -85,11 +85,11 @@ namespace Protocol.Device {
         }
 
         public bool Ping(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.PingTransmitHandler(args);
+                ret = this.PingTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool PingTransmitHandler(object args) {
@@ -98,11 +98,11 @@ namespace Protocol.Device {
         }
 
         public bool ReadVersion(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.ReadVersionTransmitHandler(args);
+                ret = this.ReadVersionTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool ReadVersionTransmitHandler(object args) {
@@ -117,11 +117,11 @@ namespace Protocol.Device {
         }
 
         public bool WriteData(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.WriteDataTransmitHandler(args);
+                ret = this.WriteDataTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool WriteDataTransmitHandler(object args) {
@@ -130,11 +130,11 @@ namespace Protocol.Device {
         }
 
         public bool WritePassword(object args) {
-            bool isInitialized = false;
+            bool ret = false;
             if (IsInitialized) {
-                isInitialized = this.WritePasswordTransmitHandler(args);
+                ret = this.WritePasswordTransmitHandler(args);
             }
-            return isInitialized;
+            return ret;
         }
 
         private bool WritePasswordTransmitHandler(object args) {

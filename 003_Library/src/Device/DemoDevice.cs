@@ -2937,20 +2937,18 @@ namespace Protocol.Device
 
         private bool QueueMessage(object args, DeviceTableEntry.TransmitHandler handle)
         {
-            var test = false;
+            var ret = false;
 
             if (IsInitialized)
             {
-                DeviceTableEntry message;
+                DeviceTableEntry entry;
 
-                DeviceAddress = DeviceAddress;
-
-                message = new DeviceTableEntry((BaseDeviceArgs)args, handle);
-                Table.Insert(message);
-                test = true;
+                entry = new DeviceTableEntry((BaseDeviceArgs)args, handle);
+                Table.Insert(entry);
+                ret = true;
             }           
 
-            return test;
+            return ret;
         }
 
         #endregion

@@ -2833,8 +2833,8 @@ namespace Protocol.Device
 
             if (IsInitialized)
             {
-                DeviceTableEntry reg = new DeviceTableEntry((BaseDeviceArgs)args,handle);
-                Table.Insert(reg);
+                DeviceTableEntry entry = new DeviceTableEntry((BaseDeviceArgs)args,handle);
+                Table.Insert(entry);
                 IsSuccessful = true;
             }
             return IsSuccessful;
