@@ -73,7 +73,7 @@ namespace Protocol.Device
 
 								entry.Args.Time = (int)(DateTime.Now - StartTime).TotalSeconds;
 
-								if (0 == entry.Args.Freq)
+								if (Frequency.FREQ_0_CYCLE == entry.Args.Freq)
 								{
 									Table.Remove(entry);
 								}

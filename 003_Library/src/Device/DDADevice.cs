@@ -344,7 +344,7 @@ namespace Protocol.Device
                 if (float.TryParse(text, out value))
                 {
                     argItems.Value = (uint)value;
-                    argItems.Value = (uint)argItems.Value & 0xFFFFFFEF;
+                    argItems.Value = argItems.Value & 0xFFFFFFEF;
                     argItems.Status = DDAStatus.DDA_ERR_NONE;
                     retVal = ConfigurationInsert(argItems);
                 }
@@ -3129,9 +3129,7 @@ namespace Protocol.Device
 
         private bool WriteTempPositionTransmitHandler(DDADeviceArgs args, byte index)
         {
-            bool retVal = WriteDoubleParameter((byte)DeviceAddress, (float)(index + 1), (float)((DDADeviceArgs)args).Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)((int)DataField.TEMP_POS_1 + index), (DDADeviceArgs)args);
-
-            return retVal;
+            return WriteDoubleParameter((byte)DeviceAddress, (float)(index + 1), (float)args.Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)((int)DataField.TEMP_POS_1 + index), args);
         }
 
         public bool WriteTempSlope1(object args)
@@ -3263,7 +3261,7 @@ namespace Protocol.Device
         {
             bool retVal = false;
             uint value1 = 0;
-            uint value2 = ((DDADeviceArgs)args).Value;
+            uint value2 = args.Value;
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
             dataBaseArgs.field = (DataField)((int)DataField.TEMP_INT_1 + index);
@@ -3272,11 +3270,11 @@ namespace Protocol.Device
             {
                 value1 = dataBaseArgs.value;
 
-                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_SLP_1 + index), (DDADeviceArgs)args);
+                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value1 / TEMP_CORRECT_PRECISION, (float)value2 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_SLP_1 + index), args);
                 if (retVal)
                 {
-                    ((DDADeviceArgs)args).Value = value2;
-                    DatabaseInsert((DataField)((int)DataField.TEMP_SLP_1 + index), (DDADeviceArgs)args);
+                    args.Value = value2;
+                    DatabaseInsert((DataField)((int)DataField.TEMP_SLP_1 + index), args);
                 }
             }
             return retVal;
@@ -3411,7 +3409,7 @@ namespace Protocol.Device
         {
             bool retVal = false;
             uint value1 = 0;
-            uint value2 = ((DDADeviceArgs)args).Value;
+            uint value2 = args.Value;
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
             dataBaseArgs.field = (DataField)((int)DataField.TEMP_SLP_1 + index);
@@ -3420,11 +3418,11 @@ namespace Protocol.Device
             {
                 value1 = dataBaseArgs.value;
 
-                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_INT_1 + index), (DDADeviceArgs)args);
+                retVal = WriteTripleParameter((byte)DeviceAddress, (float)index + 1, (float)value2 / TEMP_CORRECT_PRECISION, (float)value1 / TEMP_CORRECT_PRECISION, DDARegister.CMD_SET_TEMP_CORRECTION_FACTOR, (DataField)((int)DataField.TEMP_INT_1 + index), args);
                 if (retVal)
                 {
-                    ((DDADeviceArgs)args).Value = value2;
-                    DatabaseInsert((DataField)((int)DataField.TEMP_INT_1 + index), (DDADeviceArgs)args);
+                    args.Value = value2;
+                    DatabaseInsert((DataField)((int)DataField.TEMP_INT_1 + index), args);
                 }
             }
 
@@ -3637,7 +3635,7 @@ namespace Protocol.Device
             if (IsInitialized)
             {
 
-                DeviceTableEntry entry = new DeviceTableEntry((BaseDeviceArgs)args, new DeviceTableEntry.TransmitHandler(handle));
+                DeviceTableEntry entry = new DeviceTableEntry((BaseDeviceArgs)args, handle);
                 Table.Insert(entry);
                 retVal = true;
             }
@@ -3677,7 +3675,7 @@ namespace Protocol.Device
                 args.Status = DDAStatus.DDA_ERR_NACK;
                 while (DDAStatus.DDA_ERR_NONE != args.Status && 0 < retries)
                 {
-                    args.Status = ((DDAAdapter)Adapter).WriteRegister((byte)address, reg, RESP_BYTES, ref value);
+                    args.Status = ((DDAAdapter)Adapter).WriteRegister(address, reg, RESP_BYTES, ref value);
 
                     if (DDAStatus.DDA_ERR_NONE != args.Status && DataField.LAST_FIELD != field)
                     {
@@ -3717,8 +3715,7 @@ namespace Protocol.Device
                 string text = System.Text.Encoding.UTF8.GetString(frame).ToString();
                 if (float.TryParse(text, out retValue))
                 {
-                    uint value = (uint)(retValue * precision);
-                    args.Value = value;
+                    args.Value = (uint)(retValue * precision);
                     args.Status = DDAStatus.DDA_ERR_NONE;
                     retVal = DatabaseInsert(field, args);
                 }

@@ -54,7 +54,7 @@ namespace Protocol.Device
             {
                 lock (Entries)
                 {
-                    Entries.Remove(Entries.FirstOrDefault(e => (object)e == (object)entry));
+                    Entries.Remove(Entries.FirstOrDefault(e => e == entry));
                 }
             }
         }

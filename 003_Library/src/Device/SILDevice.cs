@@ -930,7 +930,7 @@ namespace Protocol.Device
             byte[] payload = new byte[6];
 
             payload[0] = ConvertToUnits(units, SettingsType.Level);
-            payload[1] = (byte)mag;
+            payload[1] = mag;
             OutputUintToFloat(ref payload, reading, 2, LEVEL_PRECISION);
             status = WriteParameter(HartCommand.WRITE_MAG_CAL, ref payload, args);
 

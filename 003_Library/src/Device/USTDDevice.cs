@@ -63,7 +63,7 @@ namespace Protocol.Device
         }
         public override void LearnDevice()
         {
-            DDADeviceArgs args = new DDADeviceArgs(Frequency.FREQ_0_CYCLE, (Protocol.Device.Base.BaseDeviceArgs.TransmitCompleteHandler)null);
+            DDADeviceArgs args = new DDADeviceArgs(Frequency.FREQ_0_CYCLE, null);
             StopProcess();
             ReadSWRevisionTransmitHandler(args);
             ReadHWRevisionTransmitHandler(args);
@@ -373,7 +373,7 @@ namespace Protocol.Device
             }
             else
             {                
-                ddaArgs.Value = ConvertCharToGain((Char)((byte)response[0]));                
+                ddaArgs.Value = ConvertCharToGain((Char)response[0]);                
                 ddaArgs.Status = DDAStatus.DDA_ERR_NONE;
                 IsSuccessful = DatabaseInsert(DataField.SIGNAL_GAIN, ddaArgs);
             }
@@ -2430,8 +2430,7 @@ namespace Protocol.Device
         }
         private bool WriteTempPositionTransmitHandler(DDADeviceArgs args, byte index)
         {
-            bool IsSuccessful = WriteDoubleParameter((byte)DeviceAddress, (byte)(index + 1), (float)args.Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)(DataField.TEMP_POS_1 + index), args);
-            return IsSuccessful;
+            return WriteDoubleParameter((byte)DeviceAddress, (byte)(index + 1), (float)args.Value / TEMP_POS_PRECISION, DDARegister.CMD_SET_RTD_POSITIONS, (DataField)(DataField.TEMP_POS_1 + index), args);
         }
         public bool WriteTempSlope1(Object args)
         {
@@ -2895,8 +2894,7 @@ namespace Protocol.Device
                 String StrValue = System.Text.Encoding.UTF8.GetString(frame).ToString();
                 if (float.TryParse(StrValue, out decodeValue))
                 {
-                    uint val = (uint)(decodeValue * precision);
-                    args.Value = val;
+                    args.Value = (uint)(decodeValue * precision);
                     args.Status = DDAStatus.DDA_ERR_NONE;
                     IsSuccessful = DatabaseInsert(field, args);
                 }
