@@ -921,9 +921,9 @@ namespace Protocol.Device
 			UInt16 index = (UInt16)((ModbusDeviceArgs)args).Index;
 
 			if (index < 100)
-				reg = (ModbusRegister)(0x7D0 + (index * 2));
+				reg = ModbusRegister.REG_STRAP_LEVEL1_HIGH + (index * 2);
 			else
-				reg = (ModbusRegister)(0x1902 + ((index - 100) * 2));
+				reg = ModbusRegister.REG_STRAP_LEVEL101_HIGH + ((index - 100) * 2);
 			
 			((ModbusDeviceArgs)args).Status = ((ModbusAdapter)Adapter).ReadRegister((Byte)DeviceAddress, reg, ref value);
 			((ModbusDeviceArgs)args).Value = value;
@@ -938,9 +938,9 @@ namespace Protocol.Device
 			UInt16 index = (UInt16)((ModbusDeviceArgs)args).Index;
 
 			if (index < 100)
-				reg = (ModbusRegister)(0x898 + (index * 2));
+				reg = ModbusRegister.REG_STRAP_VOLUME1_HIGH + (index * 2);
 			else
-				reg = (ModbusRegister)(0x19CA + ((index - 100) * 2));
+				reg = ModbusRegister.REG_STRAP_VOLUME101_HIGH + ((index - 100) * 2);
 			
 			((ModbusDeviceArgs)args).Status = ((ModbusAdapter)Adapter).ReadRegister((Byte)DeviceAddress, reg, ref value);
 			((ModbusDeviceArgs)args).Value = value;
@@ -1019,9 +1019,9 @@ namespace Protocol.Device
 			UInt16 index = (UInt16)((ModbusDeviceArgs)args).Index;
 
 			if (index < 100)
-				reg = (ModbusRegister)(0x7D0 + (index * 2));
+				reg = ModbusRegister.REG_STRAP_LEVEL1_HIGH + (index * 2);
 			else
-				reg = (ModbusRegister)(0x1902 + ((index - 100) * 2));
+				reg = ModbusRegister.REG_STRAP_LEVEL101_HIGH + ((index - 100) * 2);
 			
 			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_POSITION1 + index), (ModbusDeviceArgs)args);
 		}
@@ -1032,9 +1032,9 @@ namespace Protocol.Device
 			UInt16 index = (UInt16)((ModbusDeviceArgs)args).Index;
 
 			if (index < 100)
-				reg = (ModbusRegister)(0x898 + (index * 2));
+				reg = ModbusRegister.REG_STRAP_VOLUME1_HIGH + (index * 2);
 			else
-				reg = (ModbusRegister)(0x19CA + ((index - 100) * 2));
+				reg = ModbusRegister.REG_STRAP_VOLUME101_HIGH + ((index - 100) * 2);
 			
 			return WriteParameter((Byte)DeviceAddress, reg, (DataField)(DataField.STRAP_VOLUME1 + index), (ModbusDeviceArgs)args);
 		}

@@ -4277,7 +4277,7 @@ namespace Protocol.Device
 
                     if (status)
                     {
-                        args.Value = InputFloatToUint(ref frame, 2, 1000.0f);
+                        args.Value = InputFloatToUint(ref frame, 2, LEVEL_PRECISION);
                         status = DatabaseInsert(DataField.PRODUCT, args);
                     }
                 }
@@ -4288,7 +4288,7 @@ namespace Protocol.Device
 
                     if (status)
                     {
-                        args.Value = InputFloatToUint(ref frame, 2, 1000.0f);
+                        args.Value = InputFloatToUint(ref frame, 2, LEVEL_PRECISION);
                         status = DatabaseInsert(DataField.INTERFACE, args);
                     }
                 }
@@ -4475,12 +4475,12 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 10, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 2, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 2, ANALOG_PRECISION);
                 status = DatabaseInsert(DataField.LOOP_1_LRV + frame[0], args);
 
                 if (status)
                 {
-                    args.Value = InputFloatToUint(ref frame, 6, 1000.0f);
+                    args.Value = InputFloatToUint(ref frame, 6, ANALOG_PRECISION);
                     status = DatabaseInsert(DataField.LOOP_1_URV + frame[0], args);
                 }
             }
@@ -4494,12 +4494,12 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 10, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 2, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 2, LEVEL_PRECISION);
                 status = DatabaseInsert(DataField.PRODUCT_ZERO + frame[0], args);
 
                 if (status)
                 {
-                    args.Value = InputFloatToUint(ref frame, 6, 1000.0f);
+                    args.Value = InputFloatToUint(ref frame, 6, LEVEL_PRECISION);
                     status = DatabaseInsert(DataField.PRODUCT_SPAN + frame[0], args);
                 }
             }
@@ -4515,12 +4515,12 @@ namespace Protocol.Device
             {
                 if (1 == frame[1])
                 {
-                    args.Value = InputFloatToUint(ref frame, 3, 1000.0f);
+                    args.Value = InputFloatToUint(ref frame, 3, LEVEL_PRECISION);
                     status = DatabaseInsert(DataField.PRODUCT_ZERO + frame[0], args);
                 }
                 else if (2 == frame[1])
                 {
-                    args.Value = InputFloatToUint(ref frame, 3, 1000.0f);
+                    args.Value = InputFloatToUint(ref frame, 3, LEVEL_PRECISION);
                     status = DatabaseInsert(DataField.PRODUCT_SPAN + frame[0], args);
                 }
             }
@@ -4609,16 +4609,16 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 17, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 1, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 1, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_0, args);
 
-                args.Value = InputFloatToUint(ref frame, 5, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 5, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_1, args);
 
-                args.Value = InputFloatToUint(ref frame, 9, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 9, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_2, args);
 
-                args.Value = InputFloatToUint(ref frame, 13, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 13, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_3, args);
             }
 
@@ -4631,16 +4631,16 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 17, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 1, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 1, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_0, args);
 
-                args.Value = InputFloatToUint(ref frame, 5, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 5, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_1, args);
 
-                args.Value = InputFloatToUint(ref frame, 9, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 9, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_2, args);
 
-                args.Value = InputFloatToUint(ref frame, 13, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 13, OFFSET_PRECISION);
                 status = DatabaseInsert(DataField.OFFSET_3, args);
             }
 
@@ -4764,16 +4764,16 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 17, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 1, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 1, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_0, args);
 
-                args.Value = InputFloatToUint(ref frame, 5, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 5, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_1, args);
 
-                args.Value = InputFloatToUint(ref frame, 9, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 9, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_2, args);
 
-                args.Value = InputFloatToUint(ref frame, 13, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 13, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_3, args);
             }
 
@@ -4785,16 +4785,16 @@ namespace Protocol.Device
 
             if (ValidateFrame(args.Status, 17, frame) == true)
             {
-                args.Value = InputFloatToUint(ref frame, 1, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 1, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_0, args);
 
-                args.Value = InputFloatToUint(ref frame, 5, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 5, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_1, args);
 
-                args.Value = InputFloatToUint(ref frame, 9, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 9, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_2, args);
 
-                args.Value = InputFloatToUint(ref frame, 13, 1000.0f);
+                args.Value = InputFloatToUint(ref frame, 13, DELTA_PRECISION);
                 status = DatabaseInsert(DataField.POS_DELTA_3, args);
             }
 
