@@ -1256,47 +1256,47 @@ namespace Protocol.Device
         public bool WritePositionDelta0(object args)
         {
             bool retVal = false;
-            uint value0 = 0;
-            uint value1 = 0;
-            uint value2 = 0;
-            uint value3 = 0;
-            uint value4 = 0;
+            uint delta0 = 0;
+            uint delta1 = 0;
+            uint delta2 = 0;
+            uint delta3 = 0;
+            uint numReadings = 0;
 
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            value0 = ((DDADeviceArgs)args).Value;
+            delta0 = ((DDADeviceArgs)args).Value;
 
             dataBaseArgs.field = DataField.NUM_READINGS;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value4 = dataBaseArgs.value;
+                numReadings = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_1;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value1= dataBaseArgs.value;
+                delta1= dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_2;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value2 = dataBaseArgs.value;
+                delta2 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_3;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value3 = dataBaseArgs.value;
+                delta3 = dataBaseArgs.value;
             }
 
             if (retVal)
             {
-                retVal = WritePositionDeltas((float)value4, (float)value0, (float)value1, (float)value2, (float)value3, DataField.POS_DELTA_0, args);
+                retVal = WritePositionDeltas((float)numReadings, (float)delta0, (float)delta1, (float)delta2, (float)delta3, DataField.POS_DELTA_0, args);
             }
 
             return retVal;
@@ -1305,47 +1305,47 @@ namespace Protocol.Device
         public bool WritePositionDelta1(object args)
         {
             bool retVal = false;
-            uint value0 = 0;
-            uint value1 = 0;
-            uint value2 = 0;
-            uint value3 = 0;
-            uint value4 = 0;
+            uint delta0 = 0;
+            uint delta1 = 0;
+            uint delta2 = 0;
+            uint delta3 = 0;
+            uint numReadings = 0;
 
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            value1 = ((DDADeviceArgs)args).Value;
+            delta1 = ((DDADeviceArgs)args).Value;
 
             dataBaseArgs.field = DataField.NUM_READINGS;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value4 = dataBaseArgs.value;
+                numReadings = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_0;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value0 = dataBaseArgs.value;
+                delta0 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_2;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value2 = dataBaseArgs.value;
+                delta2 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_3;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value3 = dataBaseArgs.value;
+                delta3 = dataBaseArgs.value;
             }
 
             if (retVal)
             {
-                retVal = WritePositionDeltas((float)value4, (float)value0, (float)value1, (float)value2, (float)value3, DataField.POS_DELTA_1, args);
+                retVal = WritePositionDeltas((float)numReadings, (float)delta0, (float)delta1, (float)delta2, (float)delta3, DataField.POS_DELTA_1, args);
             }
 
             return retVal;
@@ -1354,47 +1354,47 @@ namespace Protocol.Device
         public bool WritePositionDelta2(object args)
         {
             bool retVal = false;
-            uint value0 = 0;
-            uint value1 = 0;
-            uint value2 = 0;
-            uint value3 = 0;
-            uint value4 = 0;
+            uint delta0 = 0;
+            uint delta1 = 0;
+            uint delta2 = 0;
+            uint delta3 = 0;
+            uint numReadings = 0;
 
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            value2 = ((DDADeviceArgs)args).Value;
+            delta2 = ((DDADeviceArgs)args).Value;
 
             dataBaseArgs.field = DataField.NUM_READINGS;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value4 = dataBaseArgs.value;
+                numReadings = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_0;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value0 = dataBaseArgs.value;
+                delta0 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_1;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value1 = dataBaseArgs.value;
+                delta1 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_3;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value3 = dataBaseArgs.value;
+                delta3 = dataBaseArgs.value;
             }
 
             if (retVal)
             {
-                retVal = WritePositionDeltas((float)value4, (float)value0, (float)value1, (float)value2, (float)value3, DataField.POS_DELTA_2, args);
+                retVal = WritePositionDeltas((float)numReadings, (float)delta0, (float)delta1, (float)delta2, (float)delta3, DataField.POS_DELTA_2, args);
             }
 
             return retVal;
@@ -1403,47 +1403,47 @@ namespace Protocol.Device
         public bool WritePositionDelta3(object args)
         {
             bool retVal = false;
-            uint value0 = 0;
-            uint value1 = 0;
-            uint value2 = 0;
-            uint value3 = 0;
-            uint value4 = 0;
+            uint delta0 = 0;
+            uint delta1 = 0;
+            uint delta2 = 0;
+            uint delta3 = 0;
+            uint numReadings = 0;
 
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            value3 = ((DDADeviceArgs)args).Value;
+            delta3 = ((DDADeviceArgs)args).Value;
 
             dataBaseArgs.field = DataField.NUM_READINGS;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value4 = dataBaseArgs.value;
+                numReadings = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_0;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value0 = dataBaseArgs.value;
+                delta0 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_1;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value1 = dataBaseArgs.value;
+                delta1 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_2;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value2 = dataBaseArgs.value;
+                delta2 = dataBaseArgs.value;
             }
 
             if (retVal)
             {
-                retVal = WritePositionDeltas((float)value4, (float)value0, (float)value1, (float)value2, (float)value3, DataField.POS_DELTA_3, args);
+                retVal = WritePositionDeltas((float)numReadings, (float)delta0, (float)delta1, (float)delta2, (float)delta3, DataField.POS_DELTA_3, args);
             }
 
             return retVal;
@@ -1452,61 +1452,61 @@ namespace Protocol.Device
         public bool WriteNumberReadings(object args)
         {
             bool retVal = false;
-            uint value0 = 0;
-            uint value1 = 0;
-            uint value2 = 0;
-            uint value3 = 0;
-            uint value4 = 0;
+            uint delta0 = 0;
+            uint delta1 = 0;
+            uint delta2 = 0;
+            uint delta3 = 0;
+            uint numReadings = 0;
 
             DataBaseArgs dataBaseArgs = new DataBaseArgs();
 
-            value4 = ((DDADeviceArgs)args).Value;
+            numReadings = ((DDADeviceArgs)args).Value;
 
             dataBaseArgs.field = DataField.POS_DELTA_0;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value0 = dataBaseArgs.value;
+                delta0 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_1;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value1 = dataBaseArgs.value;
+                delta1 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_2;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value2 = dataBaseArgs.value;
+                delta2 = dataBaseArgs.value;
             }
 
             dataBaseArgs.field = DataField.POS_DELTA_3;
             retVal = Data.Select(ref dataBaseArgs);
             if (retVal)
             {
-                value3 = dataBaseArgs.value;
+                delta3 = dataBaseArgs.value;
             }
 
             if (retVal)
             {
-                retVal = WritePositionDeltas((float)value4, (float)value0, (float)value1, (float)value2, (float)value3, DataField.NUM_READINGS, args);
+                retVal = WritePositionDeltas((float)numReadings, (float)delta0, (float)delta1, (float)delta2, (float)delta3, DataField.NUM_READINGS, args);
             }
 
             return retVal;
         }
 
-        private bool WritePositionDeltas(float value1, float value2, float value3, float value4, float value5, DataField field, object args)
+        private bool WritePositionDeltas(float delta1, float delta2, float delta3, float numReadings, float value5, DataField field, object args)
         {
             bool retVal = false;
 
             string text = "1:" +
-                        value1.ToString() + ":" +
-                        (value2 / DELTA_PRECISION).ToString() + ":" +
-                        (value3 / DELTA_PRECISION).ToString() + ":" +
-                        (value4 / DELTA_PRECISION).ToString() + ":" +
+                        delta1.ToString() + ":" +
+                        (delta2 / DELTA_PRECISION).ToString() + ":" +
+                        (delta3 / DELTA_PRECISION).ToString() + ":" +
+                        (numReadings / DELTA_PRECISION).ToString() + ":" +
                         (value5 / DELTA_PRECISION).ToString();
 
             retVal = WriteParameter((byte)DeviceAddress, text, DDARegister.CMD_SET_NOISE_REDUCTION_PARAMETERS, field, (DDADeviceArgs)args);

@@ -823,7 +823,7 @@ namespace Protocol.Device
             bool status = false;
 
             uint units = 0;
-            uint product = 0;
+            uint productMag = 0;
             uint value = 0;
 
             DataBaseArgs dbArgs = new DataBaseArgs();
@@ -844,9 +844,9 @@ namespace Protocol.Device
             }
             if (status)
             {
-                product = dbArgs.value;
+                productMag = dbArgs.value;
 
-                status = WriteCalibration((byte)units, (byte)product, value,  (HartDeviceArgs)args);
+                status = WriteCalibration((byte)units, (byte)productMag, value,  (HartDeviceArgs)args);
             }
 
             // Return status

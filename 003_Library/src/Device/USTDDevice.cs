@@ -1191,34 +1191,34 @@ namespace Protocol.Device
         private bool ReadControlCodeTransmitHandler(DDADeviceArgs args, byte index)
         {
             bool IsSuccessful = false;
-            uint length = 0;
+            uint code = 0;
             byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_GET_FIRMWARE_CONTROL_CODE, RESP_BYTES);
             if (null != response)
             {
                 if (2 < response.Length)
                 {
                     String temp = ((Char)response[2]).ToString();
-                    if (uint.TryParse(temp, out length))
+                    if (uint.TryParse(temp, out code))
                     {
-                        length = (0 != length) ? (uint)0 : (uint)1;
-                        args.Value = length;
+                        code = (0 != code) ? (uint)0 : (uint)1;
+                        args.Value = code;
                         IsSuccessful = DatabaseInsert(DataField.TEMP_UNIT, args);
                     }
                 }
                 if (4 < response.Length)
                 {
                     String unit = ((Char)response[4]).ToString();
-                    if (uint.TryParse(unit, out length))
+                    if (uint.TryParse(unit, out code))
                     {
-                        if (0 == length)
+                        if (0 == code)
                         {
-                            length = 4;
+                            code = 4;
                         }
-                        else if (4 == length)
+                        else if (4 == code)
                         {
-                            length = 0;
+                            code = 0;
                         }
-                        args.Value = length;
+                        args.Value = code;
                         IsSuccessful = DatabaseInsert(DataField.LEN_UNIT, args);
                     }
                 }
@@ -1457,7 +1457,7 @@ namespace Protocol.Device
         private bool ReadTemperatureTransmitHandler(DDADeviceArgs args, byte index)
         {
             bool IsSuccessful = false;
-            uint length = 0;
+            uint idx = 0;
             uint value = 0;
             byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_GET_INDVTEMP_0_PT_02_DEGREE, RESP_BYTES);
             float[] decodeValue = DecodeMultipleValue(args, response);
@@ -1465,12 +1465,12 @@ namespace Protocol.Device
             {
                 foreach (float temp in decodeValue)
                 {
-                    args.Value = (uint)(decodeValue[length] * TEMP_PRECISION);
-                    if (length == index)
+                    args.Value = (uint)(decodeValue[idx] * TEMP_PRECISION);
+                    if (idx == index)
                     {
                         value = args.Value;
                     }
-                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_1 + (byte)length++), args);
+                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_1 + (byte)idx++), args);
                 }
                 args.Value = value;
             }
@@ -1791,7 +1791,7 @@ namespace Protocol.Device
         private bool ReadTempPositionTransmitHandler(DDADeviceArgs args, byte index)
         {
             bool IsSuccessful = false;
-            uint length = 0;
+            uint idx = 0;
             uint value = 0;
             byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_GET_RTD_POSITIONS, RESP_BYTES);
             float[] decodeValue = DecodeMultipleValue(args, response);
@@ -1799,12 +1799,12 @@ namespace Protocol.Device
             {
                 foreach (float temp in decodeValue)
                 {
-                    args.Value = (uint)(decodeValue[length] * TEMP_POS_PRECISION);
-                    if (length == index)
+                    args.Value = (uint)(decodeValue[idx] * TEMP_POS_PRECISION);
+                    if (idx == index)
                     {
                         value = args.Value;
                     }
-                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_POS_1 + (byte)length++), args);
+                    IsSuccessful = DatabaseInsert((DataField)(DataField.TEMP_POS_1 + (byte)idx++), args);
                 }
                 args.Value = value;
             }
@@ -2250,13 +2250,13 @@ namespace Protocol.Device
         public bool WriteTemperatureUnits(Object args)
         {
             bool IsSuccessful = false;
-            uint length = 0;
+            uint tempUnit = 0;
             uint init = ((DDADeviceArgs)args).Value;
             DataBaseArgs dbArgs = new DataBaseArgs();
             dbArgs.field = DataField.LEN_UNIT;
             if (Data.Select(ref dbArgs))
             {
-                length = (0 != init) ? (uint)0 : (uint)1;
+                tempUnit = (0 != init) ? (uint)0 : (uint)1;
                 if (0 == dbArgs.value)
                 {
                     dbArgs.value = 4;
@@ -2265,7 +2265,7 @@ namespace Protocol.Device
                 {
                     dbArgs.value = 0;
                 }
-                ((DDADeviceArgs)args).Value = length;
+                ((DDADeviceArgs)args).Value = tempUnit;
                 String regValue = "00" + ((byte)((DDADeviceArgs)args).Value).ToString() + "0" + ((byte)dbArgs.value).ToString() + "0";
                 IsSuccessful = WriteParameter((byte)DeviceAddress, regValue, DDARegister.CMD_SET_FIRMWARE_CONTROL_CODE, DataField.TEMP_UNIT, (DDADeviceArgs)args);
                 if(IsSuccessful)
