@@ -10,7 +10,7 @@ namespace LP_FieldSetup.Controls
         void GetCurrentConfigData(ref LLDevice.CurrentConfigData data);
         void GetCurrentData(ref LLDevice.CurrentData data);
         void GetFaultData(ref LLDevice.FaultData data);
-        void GetAlarmData(ref LLDevice.FaultData data);
+        void GetAlarmData(ref LLDevice.AlarmData data);
         void GetLevelData(ref LLDevice.LevelData data);
         void GetPositionData(ref LLDevice.PositionData data);
         void GetSignalData(ref LLDevice.SignalData data);

@@ -64,7 +64,7 @@ namespace LP_FieldSetup.Controls
         /// <summary>
         /// GetAlarmData.
         /// </summary>
-        public void GetAlarmData(ref LLDevice.FaultData data)
+        public void GetAlarmData(ref LLDevice.AlarmData data)
         {
         }
 

@@ -301,7 +301,7 @@ namespace LP_FieldSetup.Controls
         public void GetFaultData(ref LLDevice.FaultData data)
         { }
 
-        public void GetAlarmData(ref LLDevice.FaultData data)
+        public void GetAlarmData(ref LLDevice.AlarmData data)
         { }
 
         public void GetLevelData(ref LLDevice.LevelData data)

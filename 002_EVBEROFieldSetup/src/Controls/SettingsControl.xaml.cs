@@ -209,7 +209,7 @@ namespace LP_FieldSetup.Controls
         {
         }
 
-        public void GetAlarmData(ref LLDevice.FaultData data)
+        public void GetAlarmData(ref LLDevice.AlarmData data)
         {
         }
 

@@ -100,7 +100,7 @@ namespace LP_FieldSetup.Controls
 
         }
 
-        public void GetAlarmData(ref FaultData data)
+        public void GetAlarmData(ref AlarmData data)
         {
 
         }

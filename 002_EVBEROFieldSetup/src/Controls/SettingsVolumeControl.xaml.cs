@@ -151,7 +151,7 @@ namespace LP_FieldSetup.Controls
         /// Not used by this control.
         /// </summary>
         /// <param name="data"></param>
-        public void GetAlarmData(ref LLDevice.FaultData data)
+        public void GetAlarmData(ref LLDevice.AlarmData data)
         {
         }
 

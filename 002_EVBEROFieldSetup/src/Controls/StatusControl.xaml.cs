@@ -96,7 +96,7 @@ namespace LP_FieldSetup.Controls {
         public void SetVolumeData( ref LLDevice.VolumeData data ) {
         }
 
-        public void GetAlarmData( ref LLDevice.FaultData data ) {
+        public void GetAlarmData( ref LLDevice.AlarmData data ) {
         }
 
         public void SetFaultData( ref LLDevice.FaultData data ) {

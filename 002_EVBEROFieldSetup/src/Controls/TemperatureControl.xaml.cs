@@ -102,7 +102,7 @@ namespace LP_FieldSetup.Controls
         public void GetCurrentConfigData(ref LLDevice.CurrentConfigData data) { }
         public void GetCurrentData(ref LLDevice.CurrentData data) { }
         public void GetFaultData(ref LLDevice.FaultData data) { }
-        public void GetAlarmData(ref LLDevice.FaultData data) { }
+        public void GetAlarmData(ref LLDevice.AlarmData data) { }
         public void GetLevelData(ref LLDevice.LevelData data) { }
         public void GetPositionData(ref LLDevice.PositionData data) { }
         public void GetSignalData(ref LLDevice.SignalData data) { }
