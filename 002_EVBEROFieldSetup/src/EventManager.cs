@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Threading;
 using Library.Enumeration;
 
@@ -11,7 +11,7 @@ namespace LP_FieldSetup
         private static bool IsWorking = false;
 
         private static Thread processWorker;
-        private static Stack<ProgramEvent> processList;
+        private static ConcurrentStack<ProgramEvent> processList;
 
         private static ModelContext context;
         private static EventManager manager;
@@ -23,7 +23,7 @@ namespace LP_FieldSetup
                 IsProcessing = true;
                 manager = new EventManager();
                 context = c;
-                processList = new Stack<ProgramEvent>();
+                processList = new ConcurrentStack<ProgramEvent>();
                 processWorker = new Thread(ProcessWork);
                 processWorker.IsBackground = true;
                 processWorker.Start(processList);
@@ -84,10 +84,9 @@ namespace LP_FieldSetup
             Controller.EnterProgramMode();
             while (IsProcessing)
             {
-                if (processList.Count > 0)
+                if (processList.TryPop(out ProgramEvent p))
                 {
                     Controller.ShowDialog(LP_FieldSetup.Resources.AppSettings.Default.DeviceWriteString, ModalDlgContent.Indeterminate);
-                    ProgramEvent p = processList.Pop();
                     Controller.EnterProgramMode();
                     switch (p)
                     {
