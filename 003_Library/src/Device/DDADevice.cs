@@ -274,7 +274,7 @@ namespace Protocol.Device
 
         private bool ReadHWRevisionTransmitHandler(object args)
         {
-            byte[] frame = ((DDAAdapter)Adapter).ReadRegister((byte)DeviceAddress, DDARegister.CMD_SET_HARDWARE_VERSION, RESP_BYTES);
+            byte[] frame = ((DDAAdapter)Adapter).ReadRegister((byte)DeviceAddress, DDARegister.CMD_GET_HARDWARE_VERSION, RESP_BYTES);
 
             return DecodeSingleValue((DDADeviceArgs)args, DataField.HW_REVISION, 1, frame);
         }

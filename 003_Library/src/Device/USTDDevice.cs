@@ -181,7 +181,7 @@ namespace Protocol.Device
         }
         bool ReadHWRevisionTransmitHandler(Object args)
         {
-            byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_SET_HARDWARE_VERSION, RESP_BYTES);
+            byte[] response = ((Protocol.Adapter.DDAAdapter)Adapter).ReadRegister((Byte)DeviceAddress, DDARegister.CMD_GET_HARDWARE_VERSION, RESP_BYTES);
             return DecodeSingleValue((DDADeviceArgs)args, DataField.HW_REVISION, 1, response);
         }
         public bool ReadSerialNumber(Object args)
